@@ -1,0 +1,718 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using System.IO;
+
+namespace PELLARIA
+{
+    /// <summary>
+    /// Loads decay data, turns grid activities into sampling tables, and runs the decay-cascade
+    /// sampling.
+    /// </summary>
+    internal class MyMethodsRadionuclides
+    {
+        private static object previousSelectedItem;
+
+        /// <summary>
+        /// Repeats until every file is read or the user cancels. A missing folder is retried for as
+        /// long as the user chooses Retry.
+        /// </summary>
+        public static void LoadRadionuclideNamesFromCsvFiles()
+        {
+            while (true)
+            {
+                try
+                {
+                    // Combine the application's base directory with the 'Radionuclides' folder path
+                    string radionuclidesFolderPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Radionuclides");
+
+                    // Check if the folder exists
+                    if (!Directory.Exists(radionuclidesFolderPath))
+                    {
+                        DialogResult result = MessageBox.Show($"Error: The 'Radionuclides' folder does not exist at the expected path: {radionuclidesFolderPath}.\n\nThis folder is required to load radionuclide data. Please ensure the folder exists, then click Retry to continue.", "Missing Radionuclide Data Files.", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+
+                        if (result == DialogResult.Cancel)
+                        {
+                            // Application.Exit only asks the message loop to close, so the method
+                            // must still return.
+                            Application.Exit();
+                            return; // Exit the loop
+                        }
+                        continue; // Retry loading
+                    }
+
+                    // Get the paths of all .csv files in the directory
+                    string[] csvFiles = Directory.GetFiles(radionuclidesFolderPath, "*.csv");
+
+                    // Clear the existing list of radionuclides
+                    MyVariables.allRadionuclides.Clear();
+
+                    foreach (string filePath in csvFiles)
+                    {
+                        // Extract the file name without extension
+                        string fileName = Path.GetFileNameWithoutExtension(filePath);
+
+                        // Initialize a new Radionuclide object with the extracted name
+                        Radionuclide radionuclide = new Radionuclide
+                        {
+                            Name = fileName,
+                            DecayTypes = new List<DecayType>()
+                        };
+
+                        List<string[]> csvData;
+                        try
+                        {
+                            // Attempt to read the CSV file
+                            csvData = ReadCsvFile(filePath);
+                        }
+                        catch (Exception readEx)
+                        {
+                            DialogResult result = MessageBox.Show($"Error reading the CSV file '{fileName}': {readEx.Message}\n\nPlease check the file format or contents, then click Retry to continue loading.\n\nWould you like to retry or exit the application?", "CSV Read Error", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+
+                            if (result == DialogResult.Cancel)
+                            {
+                                Application.Exit();
+                                return; // Exit both the method and loop
+                            }
+                            // Choosing Retry here moves on to the next file, and this nuclide is
+                            // not added.
+                            continue; // Skip this file and continue with the next one
+                        }
+
+                        // Process each line in the CSV data
+                        foreach (string[] values in csvData)
+                        {
+                            // Only a row whose first field is exactly this text is skipped. Any
+                            // other non-data row reaches ProcessLine and fails there.
+                            if (values[0] == "Energy [keV]")
+                            {
+                                continue; // Skip the header row
+                            }
+
+                            try
+                            {
+                                // Attempt to process each line
+                                ProcessLine(values, radionuclide);
+                            }
+                            catch (Exception processEx)
+                            {
+                                // Choosing Retry continues with the next row, and the row that
+                                // failed is dropped.
+                                DialogResult result = MessageBox.Show($"Error processing data from '{fileName}': {processEx.Message}\n\nPlease check the data format, then click Retry to continue loading.\n\nWould you like to retry or exit the application?", "Data Processing Error", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+
+                                if (result == DialogResult.Cancel)
+                                {
+                                    Application.Exit();
+                                    return; // Exit both the method and loop
+                                }
+                            }
+                        }
+
+                        // Add the radionuclide to the global list
+                        MyVariables.allRadionuclides.Add(radionuclide);
+                    }
+
+                    // Perform post-processing calculations
+                    CalculateProbabilityLevels();
+
+                    // Success breaks out of the loop
+                    break;
+                }
+                catch (Exception ex)
+                {
+                    DialogResult result = MessageBox.Show($"An unexpected error occurred: {ex.Message}\n\nWould you like to retry or exit the application?", "Unexpected Error", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
+
+                    if (result == DialogResult.Cancel)
+                    {
+                        Application.Exit();
+                        return; // Exit the method
+                    }
+                    // Retry the load process
+                }
+            }
+        }
+        private static List<string[]> ReadCsvFile(string filePath)
+        {
+            List<string[]> list = new List<string[]>();
+
+            // FileShare.ReadWrite lets a file that is open in another program still be read.
+            using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (StreamReader sr = new StreamReader(fs))
+            {
+                string text;
+                while ((text = sr.ReadLine()) != null)
+                {
+                    // Fields are split on every comma with no quoting, so no field may contain a
+                    // comma.
+                    string[] values = text.Split(',');
+                    list.Add(values);
+                }
+            }
+
+            return list;
+        }
+        /// <summary>
+        /// Expected columns are 0 energy in keV, 1 intensity in percent, 2 initial level, 3 final
+        /// level and 4 decay type name. A short or malformed row throws here, and the caller
+        /// reports it.
+        /// </summary>
+        private static void ProcessLine(string[] values, Radionuclide radionuclide)
+        {
+            DecayType decayType = radionuclide.DecayTypes.FirstOrDefault(dt => dt.Name == values[4]);
+            if (decayType == null)
+            {
+                decayType = new DecayType
+                {
+                    Name = values[4],
+                    DecayEvents = new List<DecayEvent>()
+                };
+                radionuclide.DecayTypes.Add(decayType);
+            }
+
+            DecayEvent decayEvent = decayType.DecayEvents.FirstOrDefault(de => de != null && de.InitialLevel == int.Parse(values[2]));
+            if (decayEvent == null)
+            {
+                decayEvent = new DecayEvent
+                {
+                    InitialLevel = int.Parse(values[2]),
+                    ProbabilityLevel = 0.0,
+                    FinalLevelEvents = new List<FinalLevelEvent>()
+                };
+                // Grows the list so that position InitialLevel exists. Unfilled slots hold null,
+                // which is why every loop over DecayEvents checks for null. Entries are looked up
+                // by their InitialLevel field, not by position.
+                if (decayType.DecayEvents.Count <= decayEvent.InitialLevel)
+                {
+                    List<DecayEvent> list = new List<DecayEvent>(new DecayEvent[decayEvent.InitialLevel + 1]);
+                    list.AddRange(decayType.DecayEvents);
+                    decayType.DecayEvents = list;
+                }
+
+                decayType.DecayEvents[decayEvent.InitialLevel] = decayEvent;
+            }
+
+            // For example, 1173.2 keV and 99.85 % become 1.1732 MeV and 0.9985. Numbers are parsed
+            // with the current culture's format.
+            double num = double.Parse(values[0]) * 0.001;
+            double num2 = MyMethodsPhysicsConversions.Energy_to_Energymc(num);
+            double num3 = double.Parse(values[1]) / 100.0;
+
+            decayEvent.FinalLevelEvents.Add(new FinalLevelEvent
+            {
+                FinalLevel = int.Parse(values[3]),
+                Intensity = num3,
+                ProbabilityLevel = 0.0,
+                EnergyMeV = num,
+                EnergyMeVpermc = num2
+            });
+
+            // Recomputed after every row, so Intensity always equals the sum of all branches
+            // leaving this level.
+            decayEvent.Intensity = decayEvent.FinalLevelEvents.Sum((FinalLevelEvent fle) => fle.Intensity);
+        }
+        private static void CalculateProbabilityLevels()
+        {
+            foreach (Radionuclide radionuclide in MyVariables.allRadionuclides)
+            {
+                foreach (DecayType decayType in radionuclide.DecayTypes)
+                {
+                    // Starts at position 1, so the entry at position 0 keeps ProbabilityLevel zero
+                    // and its branch probabilities stay zero.
+                    for (int i = 1; i < decayType.DecayEvents.Count; i++)
+                    {
+                        DecayEvent decayEvent = decayType.DecayEvents[i];
+                        if (decayEvent != null)
+                        {
+                            double num = 0.0;
+                            for (int j = i; j < decayType.DecayEvents.Count; j++)
+                            {
+                                DecayEvent decayEvent2 = decayType.DecayEvents[j];
+                                if (decayEvent2 != null)
+                                {
+                                    foreach (FinalLevelEvent finalLevelEvent in decayEvent2.FinalLevelEvents)
+                                    {
+                                        if (finalLevelEvent.FinalLevel == decayEvent.InitialLevel)
+                                        {
+                                            num += finalLevelEvent.Intensity;
+                                        }
+                                    }
+                                }
+                            }
+
+                            // ProbabilityLevel is the share of decays that populate this level
+                            // directly. It is the intensity leaving the level minus everything fed
+                            // into it from entries at this position or later. For example, 0.90
+                            // leaving with 0.60 arriving gives 0.30.
+                            decayEvent.ProbabilityLevel = decayEvent.Intensity - num;
+                            double num2 = decayEvent.FinalLevelEvents.Sum((FinalLevelEvent fle) => fle.Intensity);
+                            foreach (FinalLevelEvent finalLevelEvent2 in decayEvent.FinalLevelEvents)
+                            {
+                                finalLevelEvent2.ProbabilityLevel = finalLevelEvent2.Intensity / num2;
+                                if (decayEvent.ProbabilityLevel < 0.0)
+                                {
+                                    // When the feed exceeds the outgoing intensity, the branch
+                                    // probabilities are scaled by outgoing over incoming. They
+                                    // then sum to less than one, so a cascade reaching this level
+                                    // may stop without emitting. For example, 0.40 out and 0.50 in
+                                    // give a factor of 0.8. This reads the negative value, so it
+                                    // must run before the clamp below.
+                                    finalLevelEvent2.ProbabilityLevel *= decayEvent.Intensity / (decayEvent.Intensity - decayEvent.ProbabilityLevel);
+                                }
+                            }
+
+                            if (decayEvent.ProbabilityLevel < 0.0)
+                            {
+                                decayEvent.ProbabilityLevel = 0.0;
+                            }
+                        }
+                    }
+                }
+
+                if (string.Equals(radionuclide.Name, "In-116m", StringComparison.OrdinalIgnoreCase))
+                {
+                    // For this nuclide only, the direct level probabilities are divided by their
+                    // total when that total exceeds one.
+                    double num3 = radionuclide.DecayTypes.SelectMany((DecayType dt) => dt.DecayEvents).Where((DecayEvent de) => de != null).Sum((DecayEvent de) => de.ProbabilityLevel);
+                    if (num3 > 1.0)
+                    {
+                        foreach (DecayEvent item in radionuclide.DecayTypes.SelectMany((DecayType dt) => dt.DecayEvents).Where((DecayEvent de) => de != null))
+                        {
+                            item.ProbabilityLevel /= num3;
+                        }
+                    }
+                }
+            }
+        }
+        public static class ColumnHeaders
+        {
+            public const string SetRadionuclides = "Set radionuclides";
+            public const string ActivitykBq = "Activity (kBq)";
+            public const string Delete = "Delete";
+        }
+        public static void LoadDataGridView()
+        {
+            // Create a combobox column for the radionuclides
+            var dataGridViewComboBoxColumn = new DataGridViewComboBoxColumn
+            {
+                HeaderText = "Set radionuclides",
+                Name = "comboBoxColumn",
+                Width = ColumnWidths.SetRadionuclides // Set custom column width from constants
+            };
+
+            foreach (var radionuclide in MyVariables.allRadionuclides)
+            {
+                dataGridViewComboBoxColumn.Items.Add(radionuclide.Name);
+            }
+
+            // Added before the DataSource is set, so this column sits left of the bound Activity
+            // column. It is unbound, so its values live only in the grid cells.
+            MyControls.DataGridViewPhotonEmission.Columns.Add(dataGridViewComboBoxColumn);
+
+            // Bind and validate DataTable for data grid view
+            var dataTable = new DataTable();
+            // Use double to allow for values less than 1 kBq
+            dataTable.Columns.Add("Activity (kBq)", typeof(double));
+            dataTable.Rows.Add(10); // Default starting value
+
+            MyControls.DataGridViewPhotonEmission.DataSource = dataTable;
+
+            // Set the default radionuclide selection
+            string defaultRadionuclide = dataGridViewComboBoxColumn.Items.Contains("Co-60")
+                ? "Co-60"
+                : dataGridViewComboBoxColumn.Items[0].ToString();
+
+            MyControls.DataGridViewPhotonEmission.Rows[0].Cells["comboBoxColumn"].Value = defaultRadionuclide;
+
+            // Create and add a "Delete" button column
+            var btnDeleteColumn = new DataGridViewButtonColumn
+            {
+                HeaderText = "Delete",
+                Text = "Delete",
+                UseColumnTextForButtonValue = true,
+                Name = "btnDeleteColumn",
+                Width = ColumnWidths.Delete, // Set custom column width from constants
+                DefaultCellStyle = { Padding = new Padding(1) }
+            };
+            MyControls.DataGridViewPhotonEmission.Columns.Add(btnDeleteColumn);
+
+            // Configure column widths
+            MyControls.DataGridViewPhotonEmission.Columns["Activity (kBq)"].Width = ColumnWidths.ActivitykBq; // Use constant
+
+            // Disable column sorting
+            foreach (DataGridViewColumn column in MyControls.DataGridViewPhotonEmission.Columns)
+            {
+                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+
+            // Handle delete button clicks
+            MyControls.DataGridViewPhotonEmission.CellContentClick += (s, args) =>
+            {
+                if (MyControls.DataGridViewPhotonEmission.Columns[args.ColumnIndex] is DataGridViewButtonColumn)
+                {
+                    // Row 0 can only be deleted while another row remains, so the table never
+                    // becomes empty.
+                    if (args.RowIndex > 0 || dataTable.Rows.Count > 1)
+                    {
+                        // Moving focus away and back ends any cell edit in progress before the row
+                        // is removed.
+                        MyControls.LabelTitle.Focus();
+                        MyControls.DataGridViewPhotonEmission.Focus();
+
+                        // Excludes indices past the table, such as a grid row with no DataTable
+                        // row behind it.
+                        if (args.RowIndex < dataTable.Rows.Count) // Ensure the row index is valid
+                        {
+                            dataTable.Rows.RemoveAt(args.RowIndex);
+                        }
+                    }
+                }
+            };
+
+            // Handle editing control events
+            MyControls.DataGridViewPhotonEmission.EditingControlShowing += (s, args) =>
+            {
+                if (args.Control is ComboBox comboBox)
+                {
+                    // Recorded when the editor opens, so only a first choice in an empty last row
+                    // appends a new row. Changing an existing selection does not.
+                    previousSelectedItem = comboBox.SelectedItem;
+
+                    comboBox.SelectionChangeCommitted += (sender, e) =>
+                    {
+                        // Add new row when the cell is in the last row and user selects an option
+                        if (MyControls.DataGridViewPhotonEmission.CurrentCell.RowIndex == dataTable.Rows.Count - 1 &&
+                            previousSelectedItem == null && comboBox.SelectedItem != null)
+                        {
+                            dataTable.Rows.Add(); // Add a new row when user selects something
+                            comboBox.SelectedItem = null; // Reset combo box to force user selection
+                        }
+                        previousSelectedItem = comboBox.SelectedItem;
+                    };
+                }
+            };
+        }
+        public static class ColumnWidths
+        {
+            public const int SetRadionuclides = 150;
+            public const int ActivitykBq = 150;
+            public const int Delete = 100;
+        }
+        public static void UpdateAllRadionuclideActivitiesFromDataGridView()
+        {
+            // Reset activities to zero
+            foreach (var radionuclide in MyVariables.allRadionuclides)
+            {
+                if (radionuclide.Activity == null)
+                    radionuclide.Activity = new Activity();
+                radionuclide.Activity.InKBq = 0.0;
+                radionuclide.Activity.Normalized = 0.0;
+                radionuclide.Activity.CumulativeNormalized = 0.0;
+            }
+
+            // Sum up activities from the data grid view
+            foreach (DataGridViewRow item in MyControls.DataGridViewPhotonEmission.Rows)
+            {
+                if (item.IsNewRow || item.Cells["Activity (kBq)"].Value == null || string.IsNullOrEmpty(item.Cells["Activity (kBq)"].Value.ToString()))
+                {
+                    continue; // Skip the "new row" item or null/empty values
+                }
+
+                if (!double.TryParse(item.Cells["Activity (kBq)"].Value.ToString(), out double num))
+                {
+                    // A bad row throws after earlier rows were already summed, which leaves
+                    // partial totals.
+                    throw new Exception("Activity value is not a valid double.");
+                }
+
+                if (num < 0.0)
+                {
+                    throw new Exception("Activity value cannot be negative.");
+                }
+
+                // Only positive infinity, which TryParse accepts as text, passes this test.
+                if (num > double.MaxValue)
+                {
+                    throw new Exception("Activity value is too large.");
+                }
+
+                if (item.Cells["comboBoxColumn"].Value == null)
+                {
+                    throw new Exception("No radionuclide selected.");
+                }
+
+                string radionuclideName = item.Cells["comboBoxColumn"].Value.ToString();
+                Radionuclide radionuclide = MyVariables.allRadionuclides.FirstOrDefault(r => r.Name == radionuclideName);
+                if (radionuclide != null)
+                {
+                    // Several rows for the same nuclide add together. Names not found in the list
+                    // are ignored.
+                    radionuclide.Activity.InKBq += num; // Add activity to the current value
+                }
+            }
+        }
+
+        public static void UpdateActiveRadionuclides()
+        {
+            // Must run after UpdateAllRadionuclideActivitiesFromDataGridView, which gives every
+            // nuclide an Activity.
+            MyVariables.activeRadionuclides = MyVariables.allRadionuclides.Where(r => r.Activity.InKBq > 0.0).ToList();
+            MyVariables.totalActivitykBq = MyVariables.activeRadionuclides.Sum((Radionuclide r) => r.Activity.InKBq);
+            double num = MyVariables.activeRadionuclides.Sum((Radionuclide r) => r.Activity.InKBq);
+
+            // If no activity entered, do not proceed with the rest of the code
+            if (num == 0.0)
+            {
+                throw new Exception("No nuclide activity is entered or the total activity is zero.");
+            }
+            double num2 = 0.0;
+
+            foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
+            {
+                // For example, 30 kBq and 10 kBq give shares of 0.75 and 0.25, with running values
+                // 0.75 and 1.0. MonteCarloGeneration samples against these.
+                double num3 = activeRadionuclide.Activity.InKBq / num;
+                num2 += num3;
+                activeRadionuclide.Activity.Normalized = num3;
+                activeRadionuclide.Activity.CumulativeNormalized = num2;
+
+                double num4 = 0.0;
+                foreach (DecayType decayType in activeRadionuclide.DecayTypes)
+                {
+                    foreach (DecayEvent item in decayType.DecayEvents)
+                    {
+                        if (item != null)
+                        {
+                            // This running sum is not reset per decay type, so each type owns a
+                            // consecutive slice of the range. MonteCarloGeneration relies on this
+                            // when it tries the types in list order.
+                            num4 += item.ProbabilityLevel;
+                            item.ProbabilityLevelCumulative = num4;
+
+                            double num5 = 0.0;
+                            foreach (FinalLevelEvent finalLevelEvent in item.FinalLevelEvents)
+                            {
+                                // Branch running sums restart for each level. They end below one
+                                // where the branch probabilities were scaled down.
+                                num5 += finalLevelEvent.ProbabilityLevel;
+                                finalLevelEvent.ProbabilityLevelCumulative = num5;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        public static void UpdateRadionuclideEnergiesAndEmissions_ParticleDisplay()
+        {
+            // Builds two parallel arrays for the particle display: line energies in mc units, and
+            // the running share of intensity times activity. For example, weights 2, 6 and 2 give
+            // 0.2, 0.8 and 1.0. If the total weight is zero, every share is NaN.
+            List<double> list = new List<double>();
+            List<double> list2 = new List<double>();
+
+            foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
+            {
+                foreach (DecayType decayType in activeRadionuclide.DecayTypes)
+                {
+                    foreach (DecayEvent item in decayType.DecayEvents)
+                    {
+                        if (item != null)
+                        {
+                            foreach (FinalLevelEvent finalLevelEvent in item.FinalLevelEvents)
+                            {
+                                list.Add(finalLevelEvent.EnergyMeVpermc);
+                                list2.Add(finalLevelEvent.Intensity * activeRadionuclide.Activity.InKBq);
+                            }
+                        }
+                    }
+                }
+            }
+
+            double[] array = list.ToArray();
+            double[] sourceArray = list2.ToArray();
+            double num = sourceArray.Sum();
+            double num2 = 0.0;
+
+            for (int num3 = 0; num3 < sourceArray.Length; num3++)
+            {
+                num2 += sourceArray[num3] / num;
+                sourceArray[num3] = num2;
+            }
+
+            MyVariables.ao_multiline = new double[2][] { array, sourceArray };
+        }
+        /// <summary>
+        /// Picks the highest line energy with intensity of at least 0.05, falling back to the
+        /// highest energy of any line. With no lines at all, Eo_Max stays double.MinValue.
+        /// </summary>
+        public static void GetMaximumEnergyOfActiveRadionuclides_Histogram()
+        {
+            double num = 0.05;
+            double num2 = double.MinValue;
+            double num3 = double.MinValue;
+
+            foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
+            {
+                foreach (DecayType decayType in activeRadionuclide.DecayTypes)
+                {
+                    foreach (DecayEvent item in decayType.DecayEvents)
+                    {
+                        if (item == null)
+                        {
+                            continue;
+                        }
+
+                        foreach (FinalLevelEvent finalLevelEvent in item.FinalLevelEvents)
+                        {
+                            if (finalLevelEvent.EnergyMeV > num2)
+                            {
+                                num2 = finalLevelEvent.EnergyMeV;
+                            }
+
+                            if (finalLevelEvent.EnergyMeV > num3 && finalLevelEvent.Intensity >= num)
+                            {
+                                num3 = finalLevelEvent.EnergyMeV;
+                            }
+                        }
+                    }
+                }
+            }
+
+            if (num3 == double.MinValue)
+            {
+                num3 = num2;
+            }
+
+            MyVariables.Eo_Max = num3;
+        }
+
+        /// <summary>
+        /// Picks the energy of the line with the largest intensity times activity. On ties the
+        /// first one found wins, and with no lines the result is double.MinValue.
+        /// </summary>
+        public static void GetMostEmittedEnergyOfActiveRadionuclides_Histogram()
+        {
+            double result = double.MinValue;
+            double num = double.MinValue;
+
+            foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
+            {
+                foreach (DecayType decayType in activeRadionuclide.DecayTypes)
+                {
+                    foreach (DecayEvent item in decayType.DecayEvents)
+                    {
+                        if (item == null)
+                        {
+                            continue;
+                        }
+
+                        foreach (FinalLevelEvent finalLevelEvent in item.FinalLevelEvents)
+                        {
+                            double num2 = finalLevelEvent.Intensity * activeRadionuclide.Activity.InKBq;
+                            if (num2 > num)
+                            {
+                                result = finalLevelEvent.EnergyMeV;
+                                num = num2;
+                            }
+                        }
+                    }
+                }
+            }
+
+            MyVariables.Eo_AutoROI_Center = result;
+        }
+        public static void ResetAllRadionuclideTotals()
+        {
+            foreach (Radionuclide allRadionuclide in MyVariables.allRadionuclides)
+            {
+                allRadionuclide.Decays = 0uL;
+                allRadionuclide.PhotonEmissions = 0uL;
+                foreach (DecayType decayType in allRadionuclide.DecayTypes)
+                {
+                    foreach (DecayEvent item in decayType.DecayEvents)
+                    {
+                        if (item != null)
+                        {
+                            foreach (FinalLevelEvent finalLevelEvent in item.FinalLevelEvents)
+                            {
+                                finalLevelEvent.PhotonEmissions = 0uL;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sums only active nuclides, while ResetAllRadionuclideTotals clears every nuclide.
+        /// </summary>
+        public static ulong TotalPhotonEmissions()
+        {
+            ulong num = 0uL;
+            foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
+            {
+                num += activeRadionuclide.PhotonEmissions;
+            }
+
+            return num;
+        }
+        /// <summary>
+        /// Requires the running probabilities from UpdateActiveRadionuclides. Each trial picks a
+        /// nuclide, then a decay type and starting level, then follows the cascade.
+        /// </summary>
+        public static void MonteCarloGeneration(int MonteCarloTrials)
+        {
+            double[] array = MyVariables.activeRadionuclides
+                .Select(r => r.Activity.CumulativeNormalized)
+                .ToArray();
+
+            for (int i = 0; i < MonteCarloTrials; i++)
+            {
+                double randomNumberForRadionuclide = MyMethodsRandomSampling.RandomNextDouble();
+                int num = Array.FindIndex(array, (double x) => randomNumberForRadionuclide <= x);
+                // Rounding can leave the last running share just below one. A draw above it finds
+                // no nuclide, and the trial is skipped without counting a decay.
+                if (num == -1)
+                {
+                    continue;
+                }
+
+                Radionuclide radionuclide = MyVariables.activeRadionuclides[num];
+                double randomNumberForDecayEvent = MyMethodsRandomSampling.RandomNextDouble();
+                // Counted before a decay event is chosen, so decays that emit nothing are still
+                // counted.
+                radionuclide.Decays++;
+                for (int j = 0; j < radionuclide.DecayTypes.Count; j++)
+                {
+                    DecayType decayType = radionuclide.DecayTypes[j];
+                    // Only the first decay type whose slice contains the number is used, because
+                    // of the break below. If the number lies above every slice, nothing is
+                    // emitted.
+                    DecayEvent decayEvent = decayType.DecayEvents.FirstOrDefault(de => de != null && randomNumberForDecayEvent <= de.ProbabilityLevelCumulative);
+                    if (decayEvent == null)
+                    {
+                        continue;
+                    }
+
+                    double randomNumberForFinalLevelEvent = MyMethodsRandomSampling.RandomNextDouble();
+                    FinalLevelEvent finalLevelEvent = decayEvent.FinalLevelEvents.FirstOrDefault((FinalLevelEvent fle) => randomNumberForFinalLevelEvent <= fle.ProbabilityLevelCumulative);
+                    // Each emitted line moves to the entry in the same decay type whose
+                    // InitialLevel equals the line's FinalLevel, and a fresh random number picks
+                    // the next line. The cascade ends when no such entry exists or the number
+                    // exceeds that level's last running branch probability.
+                    while (finalLevelEvent != null)
+                    {
+                        finalLevelEvent.PhotonEmissions++;
+                        radionuclide.PhotonEmissions++;
+                        decayEvent = decayType.DecayEvents.FirstOrDefault((DecayEvent de) => de != null && de.InitialLevel == finalLevelEvent.FinalLevel);
+                        randomNumberForFinalLevelEvent = MyMethodsRandomSampling.RandomNextDouble();
+                        finalLevelEvent = ((decayEvent != null) ? decayEvent.FinalLevelEvents.FirstOrDefault((FinalLevelEvent fle) => randomNumberForFinalLevelEvent <= fle.ProbabilityLevelCumulative) : null);
+                    }
+
+                    break;
+                }
+            }
+        }
+    }
+}

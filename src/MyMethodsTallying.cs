@@ -1,0 +1,79 @@
+using System;
+
+namespace PELLARIA
+{
+    internal class MyMethodsTallying
+    {
+        /// <summary>
+        /// Equal-width bins over [Xmin, Xmax) with Xmax excluded. Example: with Xmin 0, Xmax 10 and
+        /// NB 5, the value 4.9 goes to bin 2.
+        /// </summary>
+        public static int[] HistogramLinear_Values(double[] XArray, double Xmin, double Xmax, int NB)
+        {
+            int[] H003 = new int[NB];
+            double Btemp = (NB) / (Xmax - Xmin);
+            for (int i = 0; i < XArray.Length; i++)
+            {
+                if (XArray[i] >= Xmin && XArray[i] < Xmax)
+                {
+
+                    H003[Convert.ToInt32
+                        (Math.Floor
+                        (
+                        Btemp * (XArray[i] - Xmin)
+                        ))]++;
+                }
+            }
+
+            return H003;
+        }
+
+        /// <summary>
+        /// Returns the lower edge of each of the NB equal bins. Edges are built by adding up
+        /// widths, so rounding errors build up along the way.
+        /// </summary>
+        public static double[] HistogramLinear_Floor(double Xmin, double Xmax, int NB)
+        {
+            double[] H003 = new double[NB];
+            double Btemp = (Xmax - Xmin) / NB;
+            H003[0] = Xmin;
+            for (int i = 1; i < NB; i++)
+            {
+                H003[i] = Btemp + H003[i - 1];
+            }
+
+
+
+            return H003;
+        }
+
+        /// <summary>
+        /// Sorts XArray in place, which changes the caller's array. Each bin counts the values
+        /// below its edge that earlier bins have not already taken.
+        /// </summary>
+        public static int[] HistogramGeneral_Values(double[] XArray, double[] HistFloor)
+        {
+            int[] H003 = new int[HistFloor.Length];
+            int m = 0;
+            int n = 0;
+            Array.Sort(XArray);
+            while (HistFloor[m] < XArray[0])
+            {
+                m++;
+            }
+
+            for (int i = m; i < HistFloor.Length; i++)
+            {
+                while (HistFloor[i] > XArray[n])
+                {
+                    H003[i]++;
+                    n++;
+                    // Stops one value before the last one, so the last sorted value is never
+                    // counted.
+                    if (n == XArray.Length - 1) break;
+                }
+            }
+            return H003;
+        }
+    }
+}
