@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
+using System.Linq;
 
 namespace PELLARIA
 {
@@ -84,11 +85,11 @@ namespace PELLARIA
 
         public static void ResizeDGV_ScrollVertical(DataGridView dataGridViewExtract, int maxHeight)
         {
-            DataGridViewElementStates states = DataGridViewElementStates.None;
-            // None counts every row, whether visible or not.
-            int totalHeight = dataGridViewExtract.Rows.GetRowsHeight(states) +
+            // Every row and column counts, whether visible or not. They are added one by one, since
+            // Mono's GetRowsHeight and GetColumnsWidth give 0 for DataGridViewElementStates.None.
+            int totalHeight = dataGridViewExtract.Rows.Cast<DataGridViewRow>().Sum(row => row.Height) +
                               dataGridViewExtract.ColumnHeadersHeight;
-            int totalWidth = dataGridViewExtract.Columns.GetColumnsWidth(states);
+            int totalWidth = dataGridViewExtract.Columns.Cast<DataGridViewColumn>().Sum(column => column.Width);
 
             if (totalHeight > maxHeight)
             {

@@ -51,10 +51,10 @@ namespace PELLARIA
         public static void ComboBox_InitialSettings()
         {
             // Check if the required directories and files exist
-            bool frontLayerFilesExist = Directory.Exists(@"Materials\Front Layer\") &&
-                                        Directory.GetFiles(@"Materials\Front Layer\", "*.csv").Any();
-            bool detectorCellFilesExist = Directory.Exists(@"Materials\Detector Cell\") &&
-                                          Directory.GetFiles(@"Materials\Detector Cell\", "*.csv").Any();
+            bool frontLayerFilesExist = Directory.Exists(Path.Combine("Materials", "Front Layer")) &&
+                                        Directory.GetFiles(Path.Combine("Materials", "Front Layer"), "*.csv").Any();
+            bool detectorCellFilesExist = Directory.Exists(Path.Combine("Materials", "Detector Cell")) &&
+                                          Directory.GetFiles(Path.Combine("Materials", "Detector Cell"), "*.csv").Any();
 
             // Loop until necessary directories and files are found
             while (!frontLayerFilesExist || !detectorCellFilesExist)
@@ -70,10 +70,10 @@ namespace PELLARIA
                 if (result == DialogResult.Retry)
                 {
                     // Re-check the existence of the directories and files
-                    frontLayerFilesExist = Directory.Exists(@"Materials\Front Layer\") &&
-                                           Directory.GetFiles(@"Materials\Front Layer\", "*.csv").Any();
-                    detectorCellFilesExist = Directory.Exists(@"Materials\Detector Cell\") &&
-                                             Directory.GetFiles(@"Materials\Detector Cell\", "*.csv").Any();
+                    frontLayerFilesExist = Directory.Exists(Path.Combine("Materials", "Front Layer")) &&
+                                           Directory.GetFiles(Path.Combine("Materials", "Front Layer"), "*.csv").Any();
+                    detectorCellFilesExist = Directory.Exists(Path.Combine("Materials", "Detector Cell")) &&
+                                             Directory.GetFiles(Path.Combine("Materials", "Detector Cell"), "*.csv").Any();
                 }
                 else
                 {
@@ -84,8 +84,8 @@ namespace PELLARIA
             }
 
             // Proceed only if the directories and files exist
-            var frontLayerCsvFiles = Directory.GetFiles(@"Materials\Front Layer\", "*.csv");
-            var detectorCellCsvFiles = Directory.GetFiles(@"Materials\Detector Cell\", "*.csv");
+            var frontLayerCsvFiles = Directory.GetFiles(Path.Combine("Materials", "Front Layer"), "*.csv");
+            var detectorCellCsvFiles = Directory.GetFiles(Path.Combine("Materials", "Detector Cell"), "*.csv");
 
             // Fill the 2 lists from the csv files
             foreach (var csvFilePath in frontLayerCsvFiles)
