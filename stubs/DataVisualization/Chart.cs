@@ -98,9 +98,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     // Bars fill the mean x step (the histogram's bucket); below a pixel they are one pixel wide.
                     int n = points.Count;
                     double width = n < 2 ? 1 : Math.Max(1, Math.Abs(X(points[n - 1]) - X(points[0])) / (n - 1));
+                    double zero = Bar(0);
                     foreach (DataPoint p in points)
                     {
-                        double x = X(p), y = Bar(p.YValues[0]), zero = Bar(0);
+                        double x = X(p), y = Bar(p.YValues[0]);
                         if (!p.IsEmpty && x + width >= plot.Left && x - width <= plot.Right)
                         {
                             brush.Color = p.Color.IsEmpty ? color : p.Color;

@@ -200,7 +200,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 hi = lo + 1;
             }
-            step = Round((hi - lo) / 6);
+            // Whole steps from 1 up keep an automatic Y maximum a whole number (counts).
+            step = IsY && hi >= 1 ? Math.Max(1, Round((hi - lo) / 6)) : Round((hi - lo) / 6);
             min = double.IsNaN(minimum) ? Math.Floor(lo / step) * step : minimum;
             max = double.IsNaN(maximum) ? Math.Ceiling(hi / step) * step : maximum;
             if (!(max > min))
