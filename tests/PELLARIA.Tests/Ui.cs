@@ -66,7 +66,7 @@ namespace PELLARIA.Tests
         }
 
         /// <summary>
-        /// A control or handler of a window, by its field or method name.
+        /// A control or component of a window, by its field name.
         /// </summary>
         public static T Field<T>(object owner, string name)
         {
