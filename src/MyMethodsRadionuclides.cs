@@ -315,6 +315,7 @@ namespace PELLARIA
             // Use double to allow for values less than 1 kBq
             dataTable.Columns.Add("Activity (kBq)", typeof(double));
             dataTable.Rows.Add(10); // Default starting value
+            dataTable.Rows.Add(); // Empty row in which the user picks another radionuclide
 
             MyControls.DataGridViewPhotonEmission.DataSource = dataTable;
 
@@ -386,7 +387,6 @@ namespace PELLARIA
                             previousSelectedItem == null && comboBox.SelectedItem != null)
                         {
                             dataTable.Rows.Add(); // Add a new row when user selects something
-                            comboBox.SelectedItem = null; // Reset combo box to force user selection
                         }
                         previousSelectedItem = comboBox.SelectedItem;
                     };

@@ -67,9 +67,9 @@ namespace PELLARIA.Tests
                     activity.Value = -5.0;
                     Assert.Equal("Activity value cannot be negative.", MessageOf(MyMethodsRadionuclides.UpdateAllRadionuclideActivitiesFromDataGridView));
 
-                    // Two rows of the same nuclide add up, and the shares follow the activities
+                    // An empty row is skipped; two rows of the same nuclide add up, and the shares follow the activities
                     activity.Value = 10.0;
-                    table.Rows.Add(30.0);
+                    MyMethodsRadionuclides.UpdateAllRadionuclideActivitiesFromDataGridView();
                     DataGridViewRow second = MyControls.DataGridViewPhotonEmission.Rows[1];
                     second.Cells["comboBoxColumn"].Value = "Cs-137";
                     second.Cells["Activity (kBq)"].Value = 30.0;
@@ -85,10 +85,7 @@ namespace PELLARIA.Tests
                 finally
                 {
                     activity.Value = 10.0;
-                    while (table.Rows.Count > 1)
-                    {
-                        table.Rows.RemoveAt(1);
-                    }
+                    table.Rows[1][0] = DBNull.Value;
                 }
             });
         }
