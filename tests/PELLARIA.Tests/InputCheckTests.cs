@@ -67,9 +67,8 @@ namespace PELLARIA.Tests
                     activity.Value = -5.0;
                     Assert.Equal("Activity value cannot be negative.", MessageOf(MyMethodsRadionuclides.UpdateAllRadionuclideActivitiesFromDataGridView));
 
-                    // An empty row is skipped; two rows of the same nuclide add up, and the shares follow the activities
+                    // Two rows of the same nuclide add up, and the shares follow the activities
                     activity.Value = 10.0;
-                    MyMethodsRadionuclides.UpdateAllRadionuclideActivitiesFromDataGridView();
                     DataGridViewRow second = MyControls.DataGridViewPhotonEmission.Rows[1];
                     second.Cells["comboBoxColumn"].Value = "Cs-137";
                     second.Cells["Activity (kBq)"].Value = 30.0;

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -25,13 +26,14 @@ namespace PELLARIA.Tests
                     var comboBox = (ComboBox)grid.EditingControl;
                     comboBox.SelectedItem = "Cs-137";
                     typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(comboBox, new object[] { System.EventArgs.Empty });
+                        .Invoke(comboBox, new object[] { EventArgs.Empty });
                     grid.EndEdit();
 
                     Assert.Equal("Cs-137", grid.Rows[1].Cells["comboBoxColumn"].Value);
                     Assert.Equal(3, table.Rows.Count);
                     Assert.Null(grid.Rows[2].Cells["comboBoxColumn"].Value);
 
+                    // The empty row below is skipped when the activities are summed
                     grid.Rows[1].Cells["Activity (kBq)"].Value = 5.0;
                     MyMethodsRadionuclides.UpdateAllRadionuclideActivitiesFromDataGridView();
                     MyMethodsRadionuclides.UpdateActiveRadionuclides();
@@ -46,7 +48,7 @@ namespace PELLARIA.Tests
                         table.Rows.RemoveAt(1);
                     }
                     grid.Rows[1].Cells["comboBoxColumn"].Value = null;
-                    table.Rows[1][0] = System.DBNull.Value;
+                    table.Rows[1][0] = DBNull.Value;
                 }
             });
         }
