@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -50,7 +51,7 @@ namespace PELLARIA
             double densityValue;
             try
             {
-                densityValue = Convert.ToDouble((density ?? "").Trim());
+                densityValue = Convert.ToDouble((density ?? "").Trim(), CultureInfo.InvariantCulture);
             }
             catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {

@@ -109,9 +109,9 @@ namespace PELLARIA
                 ExportTableToClipboard(dataGridViewComposition);
                 MessageBox.Show("Copied to clipboard");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                ; //nothing to be done. 
+                MessageBox.Show("The table could not be copied to the clipboard: " + ex.Message, "Copy Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

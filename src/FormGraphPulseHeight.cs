@@ -211,7 +211,7 @@ namespace PELLARIA
 
         private void buttonExport_Click(object sender, EventArgs e)
         {
-            MyMethodsSystem.ExportDataToCSV("PELLARIA_Report_Spectrum " + System.DateTime.Now.ToString("(yyyyMMdd hhmmss)"));
+            MyMethodsSystem.ExportDataToCSV("PELLARIA_Report_Spectrum " + System.DateTime.Now.ToString("(yyyyMMdd HHmmss)"));
         }
 
         private void buttonClear_Click(object sender, EventArgs e)
@@ -326,6 +326,16 @@ namespace PELLARIA
 
         private void backgroundWorkerGraph_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A run that failed is reported and ends here: nothing is drawn or counted, and a
+            // continuous run is not started again.
+            if (e.Error != null)
+            {
+                MessageBox.Show("An error occurred: " + e.Error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SetControlsFinish();
+                MyVariables.isHistogramRunCancelled = false;
+                return;
+            }
+
             // Refresh textboxes one final time
             textBoxTotalDecays.Refresh();
             textBoxTotalPhotonsEmitted.Refresh();

@@ -213,7 +213,7 @@ namespace PELLARIA
             chartParticleDisplay.Series[3].ChartType = SeriesChartType.Line;
             chartParticleDisplay.Series[4].ChartType = SeriesChartType.Line;
             chartParticleDisplay.Series[5].ChartType = SeriesChartType.Line;
-            chartParticleDisplay.Series[6].ChartType = SeriesChartType.Line;
+            chartParticleDisplay.Series[6].ChartType = SeriesChartType.Point;
 
             // Define colours
             chartParticleDisplay.Series[0].Color = Color.DeepSkyBlue;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -167,8 +168,9 @@ namespace PELLARIA
                 // array to collect substance symbole and weight fraction in this order.
                 MixtureEntryElements = LineEntryChop(allLines[counter]);
 
-                // Convert to double
-                double mixtureWt = Convert.ToDouble(MixtureEntryElements[1]);
+                // Convert to double; the weight is written with a decimal point, whatever the
+                // machine's culture
+                double mixtureWt = double.Parse(MixtureEntryElements[1], NumberStyles.Float, CultureInfo.InvariantCulture);
                 // A zero weight is accepted and adds nothing; only a negative weight is rejected.
                 if (mixtureWt < 0) 
                 { 

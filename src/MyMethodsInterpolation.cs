@@ -29,9 +29,7 @@ namespace PELLARIA
 
             int i = 1;
             int Z = 0;
-            // Assumes some query is at least xLib[0]. If every query lies below, Z runs past the
-            // end of the array.
-            while (components[Z] < xLib[0])
+            while (Z < components.Length && components[Z] < xLib[0])
             {
                 xNowSorted[Z] = yLib[0]; // vrat yLib[0]
                 Z++;
@@ -105,7 +103,7 @@ namespace PELLARIA
             {
                 int i = 1;
                 int Z = 0;
-                while (components[Z] < xLib[0])
+                while (Z < components.Length && components[Z] < xLib[0])
                 {
                     xNowSorted[Z] = yLib[0]; // vrat yLib[0]
                     Z++;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -193,7 +194,7 @@ namespace PELLARIA
                         if (!reader.EndOfStream)
                         {
                             line = reader.ReadLine().Split(',');
-                            if (double.TryParse(line[0], out double density))
+                            if (double.TryParse(line[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double density))
                             {
                                 material.Density = density;
                             }
@@ -204,7 +205,7 @@ namespace PELLARIA
                         // Store Gaussian Energy Broadening (GEB) coefficients
                         if (line[0] == "a" || line[0] == "b" || line[0] == "c")
                         {
-                            if (double.TryParse(line[1], out double broadeningValue))
+                            if (double.TryParse(line[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double broadeningValue))
                             {
                                 switch (line[0])
                                 {
@@ -222,7 +223,7 @@ namespace PELLARIA
                             continue;
                         }
 
-                        if (int.TryParse(line[0], out int atomicNumber) && double.TryParse(line[1], out double weightFraction))
+                        if (int.TryParse(line[0], out int atomicNumber) && double.TryParse(line[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double weightFraction))
                         {
                             // Atomic numbers parsed from the file are not range-checked. A value
                             // of 0 or one above the composition length throws
@@ -334,9 +335,9 @@ namespace PELLARIA
                 };
 
                 // Update text boxes
-                MyControls.TextBox_GEB_a.Text = MyMethodsMaterial.SelectedCrystalMaterial.Geb.a.ToString();
-                MyControls.TextBox_GEB_b.Text = MyMethodsMaterial.SelectedCrystalMaterial.Geb.b.ToString();
-                MyControls.TextBox_GEB_c.Text = MyMethodsMaterial.SelectedCrystalMaterial.Geb.c.ToString();
+                MyControls.TextBox_GEB_a.Text = MyMethodsMaterial.SelectedCrystalMaterial.Geb.a.ToString(CultureInfo.InvariantCulture);
+                MyControls.TextBox_GEB_b.Text = MyMethodsMaterial.SelectedCrystalMaterial.Geb.b.ToString(CultureInfo.InvariantCulture);
+                MyControls.TextBox_GEB_c.Text = MyMethodsMaterial.SelectedCrystalMaterial.Geb.c.ToString(CultureInfo.InvariantCulture);
 
                 // Update ComboBoxes
                 if (MyMethodsMaterial.SelectedCrystalMaterial.Geb.a == 0 && MyMethodsMaterial.SelectedCrystalMaterial.Geb.b == 0 && MyMethodsMaterial.SelectedCrystalMaterial.Geb.c == 0)
@@ -447,27 +448,27 @@ namespace PELLARIA
                     var values = line.Split(',');
 
                     // Columns in pairs of energy and MAC: 504, 522, 517
-                    if (values.Length > 0 && double.TryParse(values[0], out double energy))
+                    if (values.Length > 0 && double.TryParse(values[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double energy))
                     {
                         energy504.Add(energy); // Energy value from column 0
                     }
-                    if (values.Length > 1 && double.TryParse(values[1], out double value504))
+                    if (values.Length > 1 && double.TryParse(values[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double value504))
                     {
                         data504.Add(value504);
                     }
-                    if (values.Length > 2 && double.TryParse(values[2], out double energyValue522))
+                    if (values.Length > 2 && double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out double energyValue522))
                     {
                         energy522.Add(energyValue522); // Energy value from column 2
                     }
-                    if (values.Length > 3 && double.TryParse(values[3], out double value522))
+                    if (values.Length > 3 && double.TryParse(values[3], NumberStyles.Float, CultureInfo.InvariantCulture, out double value522))
                     {
                         data522.Add(value522);
                     }
-                    if (values.Length > 4 && double.TryParse(values[4], out double energyValue517))
+                    if (values.Length > 4 && double.TryParse(values[4], NumberStyles.Float, CultureInfo.InvariantCulture, out double energyValue517))
                     {
                         energy517.Add(energyValue517); // Energy value from column 4
                     }
-                    if (values.Length > 5 && double.TryParse(values[5], out double value517))
+                    if (values.Length > 5 && double.TryParse(values[5], NumberStyles.Float, CultureInfo.InvariantCulture, out double value517))
                     {
                         data517.Add(value517);
                     }

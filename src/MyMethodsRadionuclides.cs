@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
@@ -180,24 +181,25 @@ namespace PELLARIA
                     ProbabilityLevel = 0.0,
                     FinalLevelEvents = new List<FinalLevelEvent>()
                 };
-                // Grows the list so that position InitialLevel exists. Unfilled slots hold null,
-                // which is why every loop over DecayEvents checks for null. Entries are looked up
-                // by their InitialLevel field, not by position.
+                // Grows the list with null slots at its end so that position InitialLevel exists
+                // and every entry already in it keeps its position, which is its InitialLevel.
+                // Unfilled slots hold null, which is why every loop over DecayEvents checks for
+                // null.
                 if (decayType.DecayEvents.Count <= decayEvent.InitialLevel)
                 {
-                    List<DecayEvent> list = new List<DecayEvent>(new DecayEvent[decayEvent.InitialLevel + 1]);
-                    list.AddRange(decayType.DecayEvents);
+                    List<DecayEvent> list = new List<DecayEvent>(decayType.DecayEvents);
+                    list.AddRange(new DecayEvent[decayEvent.InitialLevel + 1 - decayType.DecayEvents.Count]);
                     decayType.DecayEvents = list;
                 }
 
                 decayType.DecayEvents[decayEvent.InitialLevel] = decayEvent;
             }
 
-            // For example, 1173.2 keV and 99.85 % become 1.1732 MeV and 0.9985. Numbers are parsed
-            // with the current culture's format.
-            double num = double.Parse(values[0]) * 0.001;
+            // For example, 1173.2 keV and 99.85 % become 1.1732 MeV and 0.9985. The files write
+            // numbers with a decimal point, whatever the machine's culture.
+            double num = double.Parse(values[0], CultureInfo.InvariantCulture) * 0.001;
             double num2 = MyMethodsPhysicsConversions.Energy_to_Energymc(num);
-            double num3 = double.Parse(values[1]) / 100.0;
+            double num3 = double.Parse(values[1], CultureInfo.InvariantCulture) / 100.0;
 
             decayEvent.FinalLevelEvents.Add(new FinalLevelEvent
             {

@@ -79,13 +79,13 @@ namespace PELLARIA
                                             // the header row.
                                             csvLines.Add(String.Format("{0},{1},{2},{3},{4},|,{5},{6},{7},{8}",
                                                        radionuclide.Name, radionuclide.Activity.InKBq.ToString(CultureInfo.InvariantCulture), radionuclide.Decays,
-                                                       energy_keV, photonEmissions, intensity_percentage.ToString(CultureInfo.InvariantCulture), initialLevel, finalLevel, gammaDecaytype));
+                                                       energy_keV.ToString(CultureInfo.InvariantCulture), photonEmissions, intensity_percentage.ToString(CultureInfo.InvariantCulture), initialLevel, finalLevel, gammaDecaytype));
                                             isFirstLine = false; // Mark as processed
                                         }
                                         else
                                         {
                                             csvLines.Add(String.Format(",,,{0},{1},|,{2},{3},{4},{5}",
-                                                        energy_keV, photonEmissions, intensity_percentage.ToString(CultureInfo.InvariantCulture), initialLevel, finalLevel, gammaDecaytype));
+                                                        energy_keV.ToString(CultureInfo.InvariantCulture), photonEmissions, intensity_percentage.ToString(CultureInfo.InvariantCulture), initialLevel, finalLevel, gammaDecaytype));
                                         }
                                     }
                                 }

@@ -57,20 +57,18 @@ namespace PELLARIA
             int m = 0;
             int n = 0;
             Array.Sort(XArray);
-            while (HistFloor[m] < XArray[0])
+            while (m < HistFloor.Length && XArray.Length > 0 && HistFloor[m] < XArray[0])
             {
                 m++;
             }
 
             for (int i = m; i < HistFloor.Length; i++)
             {
-                while (HistFloor[i] > XArray[n])
+                // Stops after the last sorted value, so every value below the last edge is counted.
+                while (n < XArray.Length && HistFloor[i] > XArray[n])
                 {
                     H003[i]++;
                     n++;
-                    // Stops one value before the last one, so the last sorted value is never
-                    // counted.
-                    if (n == XArray.Length - 1) break;
                 }
             }
             return H003;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -12,8 +13,8 @@ namespace PELLARIA
             // The path depends on the current working directory, not on where the executable
             // lives.
             string filepath = Path.Combine(Directory.GetCurrentDirectory(), "Settings", "NORRONIA-OBDAVIO.txt");
-            // The loop exits only after a successful read or after Cancel; a read error shows a
-            // message and reads again straight away.
+            // The loop exits only after a successful read or after Cancel; a read error asks to
+            // read again or to go on with the default settings.
             while (true)
             {
                 if (File.Exists(filepath))
@@ -38,12 +39,13 @@ namespace PELLARIA
                             }
                         }
                         // An exception thrown while applying the values also lands in the catch
-                        // below and makes the loop retry.
+                        // below.
                         SetVariablesFromSettings(settings);
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Error reading settings file: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        DialogResult result = MessageBox.Show("Error reading settings file: " + ex.Message + "\n\nRetry loading the file or Cancel to use default settings?", "Error", MessageBoxButtons.RetryCancel, MessageBoxIcon.Error);
+                        if (result == DialogResult.Cancel) { HandleCancel(); break; }
                         continue;
                     }
                     break;
@@ -76,12 +78,11 @@ namespace PELLARIA
             string valueString;
             Double valueDouble;
 
-            // Double.TryParse uses the current culture, so on a machine that uses a decimal comma
-            // a value such as "0.001" may not be read as written.
-            MyVariables.HistogramFixed_Floor_Minimum = settings.TryGetValue("HistogramFixed_Floor_Minimum", out valueString) && Double.TryParse(valueString, out valueDouble) ? valueDouble :
+            // The file writes numbers with a decimal point, whatever the machine's culture.
+            MyVariables.HistogramFixed_Floor_Minimum = settings.TryGetValue("HistogramFixed_Floor_Minimum", out valueString) && Double.TryParse(valueString, NumberStyles.Float, CultureInfo.InvariantCulture, out valueDouble) ? valueDouble :
                 0.001; // Output 0.001 default
 
-            MyVariables.HistogramFixed_Floor_MaximumPlusone = settings.TryGetValue("HistogramFixed_Floor_MaximumPlusone", out valueString) && Double.TryParse(valueString, out valueDouble) ? valueDouble :
+            MyVariables.HistogramFixed_Floor_MaximumPlusone = settings.TryGetValue("HistogramFixed_Floor_MaximumPlusone", out valueString) && Double.TryParse(valueString, NumberStyles.Float, CultureInfo.InvariantCulture, out valueDouble) ? valueDouble :
                 5.001; // Output 5.001 default
 
             int valueInt;
@@ -139,11 +140,11 @@ namespace PELLARIA
             try
             {
                 // Update shared X variables from Controls, used by both main threads and particle tranport method
-                MyVariables.Cell1_Absolute_Crystal_Radius = Convert.ToDouble(MyControls.TextBox_CrystalDiameter.Text) * 0.5;
-                MyVariables.Cell1_Absolute_Crystal_Height = Convert.ToDouble(MyControls.TextBox_CrystalHeight.Text);
+                MyVariables.Cell1_Absolute_Crystal_Radius = Convert.ToDouble(MyControls.TextBox_CrystalDiameter.Text, CultureInfo.InvariantCulture) * 0.5;
+                MyVariables.Cell1_Absolute_Crystal_Height = Convert.ToDouble(MyControls.TextBox_CrystalHeight.Text, CultureInfo.InvariantCulture);
 
-                MyVariables.Cell2_Absolute_TopAl_Height = Convert.ToDouble(MyControls.TextBoxTopAluminumThickness.Text);
-                MyVariables.SourceRadius = Convert.ToDouble(MyControls.TextBoxSourceDiamter.Text) * 0.5;
+                MyVariables.Cell2_Absolute_TopAl_Height = Convert.ToDouble(MyControls.TextBoxTopAluminumThickness.Text, CultureInfo.InvariantCulture);
+                MyVariables.SourceRadius = Convert.ToDouble(MyControls.TextBoxSourceDiamter.Text, CultureInfo.InvariantCulture) * 0.5;
 
                 // check geometry
                 if (MyVariables.SourceRadius > MyVariables.Cell1_Absolute_Crystal_Radius)
@@ -162,7 +163,7 @@ namespace PELLARIA
                 // The y axis points from the source plane toward the detector with negative
                 // values, so the aluminium top sits at minus the source distance and the crystal
                 // is stacked below it.
-                MyVariables.Cell2_Relative_TopAl_y_top = -Convert.ToDouble(MyControls.TextBox_DetectorSource_DistanceY.Text);
+                MyVariables.Cell2_Relative_TopAl_y_top = -Convert.ToDouble(MyControls.TextBox_DetectorSource_DistanceY.Text, CultureInfo.InvariantCulture);
                 MyVariables.Cell1_Relative_Crystal_y_top = MyVariables.Cell2_Relative_TopAl_y_top - MyVariables.Cell2_Absolute_TopAl_Height;
                 MyVariables.Cell1_Relative_Crystal_y_bottom = MyVariables.Cell1_Relative_Crystal_y_top - MyVariables.Cell1_Absolute_Crystal_Height;
 
@@ -184,9 +185,9 @@ namespace PELLARIA
         {
             try
             {
-                MyVariables.GEB_a = Convert.ToDouble(MyControls.TextBox_GEB_a.Text);
-                MyVariables.GEB_b = Convert.ToDouble(MyControls.TextBox_GEB_b.Text);
-                MyVariables.GEB_c = Convert.ToDouble(MyControls.TextBox_GEB_c.Text);
+                MyVariables.GEB_a = Convert.ToDouble(MyControls.TextBox_GEB_a.Text, CultureInfo.InvariantCulture);
+                MyVariables.GEB_b = Convert.ToDouble(MyControls.TextBox_GEB_b.Text, CultureInfo.InvariantCulture);
+                MyVariables.GEB_c = Convert.ToDouble(MyControls.TextBox_GEB_c.Text, CultureInfo.InvariantCulture);
             }
             catch (FormatException)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -80,6 +81,21 @@ namespace PELLARIA.Tests
                 {
                     MyMethodsRadionuclides.ResetAllRadionuclideTotals();
                     Runs.RestoreMainWindow();
+                }
+
+                // Rows may list the lower level first: each level keeps its place
+                string ascending = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Radionuclides", "Ascending.csv");
+                try
+                {
+                    File.WriteAllLines(ascending, File.ReadAllLines(ascending.Replace("Ascending", "Co-60")).Reverse());
+                    MyMethodsRadionuclides.LoadRadionuclideNamesFromCsvFiles();
+                    Assert.Equal(new int?[] { null, 1, 2 }, Levels("Ascending").Select(level => level?.InitialLevel));
+                    Assert.Equal(0.999826 - 0.9985, Levels("Ascending")[1].ProbabilityLevel, 9);
+                }
+                finally
+                {
+                    File.Delete(ascending);
+                    MyMethodsRadionuclides.LoadRadionuclideNamesFromCsvFiles();
                 }
             });
         }

@@ -94,6 +94,63 @@ namespace PELLARIA.Tests
         }
 
         [Fact]
+        public void FailedRunIsReportedAndNotRestarted()
+        {
+            Ui.Run(() =>
+            {
+                FormGraphPulseHeight window = MyControls.DialogBoxFormGraphPulseHeight;
+                BackgroundWorker worker = Ui.Field<BackgroundWorker>(window, "backgroundWorkerGraph");
+                TextBox decays = Ui.Field<TextBox>(window, "textBoxHistogramNPS");
+                string caption = null;
+                // Answers the message box as the user would
+                var answer = new Timer { Interval = 50 };
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray())
+                    {
+                        caption = box.Text;
+                        box.Close();
+                    }
+                };
+                try
+                {
+                    Runs.PulseHeight("Cs-137", "1000");
+                    ulong decaysBefore = MyVariables.CounterForHistogram_TotalDecays;
+
+                    // Continuous mode with the decays box left empty
+                    Ui.Field<RadioButton>(window, "radioButtonTransportMode_Continuous").Checked = true;
+                    decays.Text = "";
+                    answer.Start();
+                    Ui.Field<Button>(window, "buttonStart").PerformClick();
+                    Ui.WaitFor(() => caption != null && !worker.IsBusy);
+
+                    Assert.Equal("Error", caption);
+                    Assert.Equal("Start", Ui.Field<Button>(window, "buttonStart").Text);
+                    Assert.Equal(decaysBefore, MyVariables.CounterForHistogram_TotalDecays);
+                }
+                finally
+                {
+                    answer.Dispose();
+                    decays.Text = "100000";
+                    Runs.RestoreMainWindow();
+                }
+            });
+        }
+
+        [Fact]
+        public void TablesAndBinsTakeValuesOutsideTheirRange()
+        {
+            // Every query below the table takes its first value
+            Assert.Equal(new[] { 10.0, 10.0 }, MyMethodsInterpolation.InterpolateAlgorithm(new[] { 0.5, 0.2 }, new[] { 1.0, 2.0 }, new[] { 10.0, 20.0 }));
+            Assert.Equal(new[] { 10.0 }, MyMethodsInterpolation.InterpolateAlgorithmForPP(new[] { 2.5 }, new[] { 3.0, 4.0 }, new[] { 10.0, 20.0 }));
+
+            // Each value counts once in the first bin whose edge lies above it, the largest too
+            Assert.Equal(new[] { 1, 2, 0 }, MyMethodsTallying.HistogramGeneral_Values(new[] { 1.6, 0.5, 1.5 }, new[] { 1.0, 2.0, 3.0 }));
+            Assert.Equal(new[] { 0, 0 }, MyMethodsTallying.HistogramGeneral_Values(new[] { 5.0 }, new[] { 1.0, 2.0 }));
+            Assert.Equal(new[] { 0 }, MyMethodsTallying.HistogramGeneral_Values(new double[0], new[] { 1.0 }));
+        }
+
+        [Fact]
         public void ParticleDisplayDrawsTracksAndInteractions()
         {
             Ui.Run(() =>
@@ -118,6 +175,8 @@ namespace PELLARIA.Tests
                     Chart chart = Ui.Field<Chart>(window, "chartParticleDisplay");
                     Assert.Equal(3 * MyVariables.ParticleDisplay_Unscattered_xL.Count, chart.Series[3].Points.Count);
                     Assert.Equal(MyVariables.ParticleDisplay_Photoelectric_x.Count, chart.Series[0].Points.Count);
+                    // Source points are separate markers, not joined by lines
+                    Assert.Equal(SeriesChartType.Point, chart.Series[6].ChartType);
                 }
                 finally
                 {
