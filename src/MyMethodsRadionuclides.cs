@@ -142,12 +142,12 @@ namespace PELLARIA
             using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (StreamReader sr = new StreamReader(fs))
             {
-                string text;
-                while ((text = sr.ReadLine()) != null)
+                string line;
+                while ((line = sr.ReadLine()) != null)
                 {
                     // Fields are split on every comma with no quoting, so no field may contain a
                     // comma.
-                    string[] values = text.Split(',');
+                    string[] values = line.Split(',');
                     list.Add(values);
                 }
             }
@@ -197,17 +197,17 @@ namespace PELLARIA
 
             // For example, 1173.2 keV and 99.85 % become 1.1732 MeV and 0.9985. The files write
             // numbers with a decimal point, whatever the machine's culture.
-            double num = double.Parse(values[0], CultureInfo.InvariantCulture) * 0.001;
-            double num2 = MyMethodsPhysicsConversions.Energy_to_Energymc(num);
-            double num3 = double.Parse(values[1], CultureInfo.InvariantCulture) / 100.0;
+            double energyMeV = double.Parse(values[0], CultureInfo.InvariantCulture) * 0.001;
+            double energyMeVpermc = MyMethodsPhysicsConversions.Energy_to_Energymc(energyMeV);
+            double intensity = double.Parse(values[1], CultureInfo.InvariantCulture) / 100.0;
 
             decayEvent.FinalLevelEvents.Add(new FinalLevelEvent
             {
                 FinalLevel = int.Parse(values[3]),
-                Intensity = num3,
+                Intensity = intensity,
                 ProbabilityLevel = 0.0,
-                EnergyMeV = num,
-                EnergyMeVpermc = num2
+                EnergyMeV = energyMeV,
+                EnergyMeVpermc = energyMeVpermc
             });
 
             // Recomputed after every row, so Intensity always equals the sum of all branches
@@ -227,17 +227,17 @@ namespace PELLARIA
                         DecayEvent decayEvent = decayType.DecayEvents[i];
                         if (decayEvent != null)
                         {
-                            double num = 0.0;
+                            double feedingIntensity = 0.0;
                             for (int j = i; j < decayType.DecayEvents.Count; j++)
                             {
-                                DecayEvent decayEvent2 = decayType.DecayEvents[j];
-                                if (decayEvent2 != null)
+                                DecayEvent feedingEvent = decayType.DecayEvents[j];
+                                if (feedingEvent != null)
                                 {
-                                    foreach (FinalLevelEvent finalLevelEvent in decayEvent2.FinalLevelEvents)
+                                    foreach (FinalLevelEvent finalLevelEvent in feedingEvent.FinalLevelEvents)
                                     {
                                         if (finalLevelEvent.FinalLevel == decayEvent.InitialLevel)
                                         {
-                                            num += finalLevelEvent.Intensity;
+                                            feedingIntensity += finalLevelEvent.Intensity;
                                         }
                                     }
                                 }
@@ -247,11 +247,11 @@ namespace PELLARIA
                             // directly. It is the intensity leaving the level minus everything fed
                             // into it from entries at this position or later. For example, 0.90
                             // leaving with 0.60 arriving gives 0.30.
-                            decayEvent.ProbabilityLevel = decayEvent.Intensity - num;
-                            double num2 = decayEvent.FinalLevelEvents.Sum((FinalLevelEvent fle) => fle.Intensity);
-                            foreach (FinalLevelEvent finalLevelEvent2 in decayEvent.FinalLevelEvents)
+                            decayEvent.ProbabilityLevel = decayEvent.Intensity - feedingIntensity;
+                            double outgoingIntensity = decayEvent.FinalLevelEvents.Sum((FinalLevelEvent fle) => fle.Intensity);
+                            foreach (FinalLevelEvent branch in decayEvent.FinalLevelEvents)
                             {
-                                finalLevelEvent2.ProbabilityLevel = finalLevelEvent2.Intensity / num2;
+                                branch.ProbabilityLevel = branch.Intensity / outgoingIntensity;
                                 if (decayEvent.ProbabilityLevel < 0.0)
                                 {
                                     // When the feed exceeds the outgoing intensity, the branch
@@ -260,7 +260,7 @@ namespace PELLARIA
                                     // may stop without emitting. For example, 0.40 out and 0.50 in
                                     // give a factor of 0.8. This reads the negative value, so it
                                     // must run before the clamp below.
-                                    finalLevelEvent2.ProbabilityLevel *= decayEvent.Intensity / (decayEvent.Intensity - decayEvent.ProbabilityLevel);
+                                    branch.ProbabilityLevel *= decayEvent.Intensity / (decayEvent.Intensity - decayEvent.ProbabilityLevel);
                                 }
                             }
 
@@ -276,12 +276,12 @@ namespace PELLARIA
                 {
                     // For this nuclide only, the direct level probabilities are divided by their
                     // total when that total exceeds one.
-                    double num3 = radionuclide.DecayTypes.SelectMany((DecayType dt) => dt.DecayEvents).Where((DecayEvent de) => de != null).Sum((DecayEvent de) => de.ProbabilityLevel);
-                    if (num3 > 1.0)
+                    double totalProbabilityLevel = radionuclide.DecayTypes.SelectMany((DecayType dt) => dt.DecayEvents).Where((DecayEvent de) => de != null).Sum((DecayEvent de) => de.ProbabilityLevel);
+                    if (totalProbabilityLevel > 1.0)
                     {
                         foreach (DecayEvent item in radionuclide.DecayTypes.SelectMany((DecayType dt) => dt.DecayEvents).Where((DecayEvent de) => de != null))
                         {
-                            item.ProbabilityLevel /= num3;
+                            item.ProbabilityLevel /= totalProbabilityLevel;
                         }
                     }
                 }
@@ -298,7 +298,7 @@ namespace PELLARIA
             // Create a combobox column for the radionuclides
             var dataGridViewComboBoxColumn = new DataGridViewComboBoxColumn
             {
-                HeaderText = "Set radionuclides",
+                HeaderText = ColumnHeaders.SetRadionuclides,
                 Name = "comboBoxColumn",
                 Width = ColumnWidths.SetRadionuclides // Set custom column width from constants
             };
@@ -315,7 +315,7 @@ namespace PELLARIA
             // Bind and validate DataTable for data grid view
             var dataTable = new DataTable();
             // Use double to allow for values less than 1 kBq
-            dataTable.Columns.Add("Activity (kBq)", typeof(double));
+            dataTable.Columns.Add(ColumnHeaders.ActivitykBq, typeof(double));
             dataTable.Rows.Add(10); // Default starting value
             dataTable.Rows.Add(); // Empty row in which the user picks another radionuclide
 
@@ -331,7 +331,7 @@ namespace PELLARIA
             // Create and add a "Delete" button column
             var btnDeleteColumn = new DataGridViewButtonColumn
             {
-                HeaderText = "Delete",
+                HeaderText = ColumnHeaders.Delete,
                 Text = "Delete",
                 UseColumnTextForButtonValue = true,
                 Name = "btnDeleteColumn",
@@ -341,7 +341,7 @@ namespace PELLARIA
             MyControls.DataGridViewPhotonEmission.Columns.Add(btnDeleteColumn);
 
             // Configure column widths
-            MyControls.DataGridViewPhotonEmission.Columns["Activity (kBq)"].Width = ColumnWidths.ActivitykBq; // Use constant
+            MyControls.DataGridViewPhotonEmission.Columns[ColumnHeaders.ActivitykBq].Width = ColumnWidths.ActivitykBq; // Use constant
 
             // Disable column sorting
             foreach (DataGridViewColumn column in MyControls.DataGridViewPhotonEmission.Columns)
@@ -416,25 +416,25 @@ namespace PELLARIA
             // Sum up activities from the data grid view
             foreach (DataGridViewRow item in MyControls.DataGridViewPhotonEmission.Rows)
             {
-                if (item.IsNewRow || item.Cells["Activity (kBq)"].Value == null || string.IsNullOrEmpty(item.Cells["Activity (kBq)"].Value.ToString()))
+                if (item.IsNewRow || item.Cells[ColumnHeaders.ActivitykBq].Value == null || string.IsNullOrEmpty(item.Cells[ColumnHeaders.ActivitykBq].Value.ToString()))
                 {
                     continue; // Skip the "new row" item or null/empty values
                 }
 
-                if (!double.TryParse(item.Cells["Activity (kBq)"].Value.ToString(), out double num))
+                if (!double.TryParse(item.Cells[ColumnHeaders.ActivitykBq].Value.ToString(), out double activity))
                 {
                     // A bad row throws after earlier rows were already summed, which leaves
                     // partial totals.
                     throw new Exception("Activity value is not a valid double.");
                 }
 
-                if (num < 0.0)
+                if (activity < 0.0)
                 {
                     throw new Exception("Activity value cannot be negative.");
                 }
 
                 // Only positive infinity, which TryParse accepts as text, passes this test.
-                if (num > double.MaxValue)
+                if (activity > double.MaxValue)
                 {
                     throw new Exception("Activity value is too large.");
                 }
@@ -450,7 +450,7 @@ namespace PELLARIA
                 {
                     // Several rows for the same nuclide add together. Names not found in the list
                     // are ignored.
-                    radionuclide.Activity.InKBq += num; // Add activity to the current value
+                    radionuclide.Activity.InKBq += activity; // Add activity to the current value
                 }
             }
         }
@@ -461,25 +461,24 @@ namespace PELLARIA
             // nuclide an Activity.
             MyVariables.activeRadionuclides = MyVariables.allRadionuclides.Where(r => r.Activity.InKBq > 0.0).ToList();
             MyVariables.totalActivitykBq = MyVariables.activeRadionuclides.Sum((Radionuclide r) => r.Activity.InKBq);
-            double num = MyVariables.activeRadionuclides.Sum((Radionuclide r) => r.Activity.InKBq);
 
             // If no activity entered, do not proceed with the rest of the code
-            if (num == 0.0)
+            if (MyVariables.totalActivitykBq == 0.0)
             {
                 throw new Exception("No nuclide activity is entered or the total activity is zero.");
             }
-            double num2 = 0.0;
+            double cumulativeShare = 0.0;
 
             foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
             {
                 // For example, 30 kBq and 10 kBq give shares of 0.75 and 0.25, with running values
                 // 0.75 and 1.0. MonteCarloGeneration samples against these.
-                double num3 = activeRadionuclide.Activity.InKBq / num;
-                num2 += num3;
-                activeRadionuclide.Activity.Normalized = num3;
-                activeRadionuclide.Activity.CumulativeNormalized = num2;
+                double share = activeRadionuclide.Activity.InKBq / MyVariables.totalActivitykBq;
+                cumulativeShare += share;
+                activeRadionuclide.Activity.Normalized = share;
+                activeRadionuclide.Activity.CumulativeNormalized = cumulativeShare;
 
-                double num4 = 0.0;
+                double levelCumulative = 0.0;
                 foreach (DecayType decayType in activeRadionuclide.DecayTypes)
                 {
                     foreach (DecayEvent item in decayType.DecayEvents)
@@ -489,16 +488,16 @@ namespace PELLARIA
                             // This running sum is not reset per decay type, so each type owns a
                             // consecutive slice of the range. MonteCarloGeneration relies on this
                             // when it tries the types in list order.
-                            num4 += item.ProbabilityLevel;
-                            item.ProbabilityLevelCumulative = num4;
+                            levelCumulative += item.ProbabilityLevel;
+                            item.ProbabilityLevelCumulative = levelCumulative;
 
-                            double num5 = 0.0;
+                            double branchCumulative = 0.0;
                             foreach (FinalLevelEvent finalLevelEvent in item.FinalLevelEvents)
                             {
                                 // Branch running sums restart for each level. They end below one
                                 // where the branch probabilities were scaled down.
-                                num5 += finalLevelEvent.ProbabilityLevel;
-                                finalLevelEvent.ProbabilityLevelCumulative = num5;
+                                branchCumulative += finalLevelEvent.ProbabilityLevel;
+                                finalLevelEvent.ProbabilityLevelCumulative = branchCumulative;
                             }
                         }
                     }
@@ -510,8 +509,8 @@ namespace PELLARIA
             // Builds two parallel arrays for the particle display: line energies in mc units, and
             // the running share of intensity times activity. For example, weights 2, 6 and 2 give
             // 0.2, 0.8 and 1.0. If the total weight is zero, every share is NaN.
-            List<double> list = new List<double>();
-            List<double> list2 = new List<double>();
+            List<double> energies = new List<double>();
+            List<double> weights = new List<double>();
 
             foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
             {
@@ -523,26 +522,26 @@ namespace PELLARIA
                         {
                             foreach (FinalLevelEvent finalLevelEvent in item.FinalLevelEvents)
                             {
-                                list.Add(finalLevelEvent.EnergyMeVpermc);
-                                list2.Add(finalLevelEvent.Intensity * activeRadionuclide.Activity.InKBq);
+                                energies.Add(finalLevelEvent.EnergyMeVpermc);
+                                weights.Add(finalLevelEvent.Intensity * activeRadionuclide.Activity.InKBq);
                             }
                         }
                     }
                 }
             }
 
-            double[] array = list.ToArray();
-            double[] sourceArray = list2.ToArray();
-            double num = sourceArray.Sum();
-            double num2 = 0.0;
+            double[] energyArray = energies.ToArray();
+            double[] cumulativeShareArray = weights.ToArray();
+            double totalWeight = cumulativeShareArray.Sum();
+            double cumulativeShare = 0.0;
 
-            for (int num3 = 0; num3 < sourceArray.Length; num3++)
+            for (int i = 0; i < cumulativeShareArray.Length; i++)
             {
-                num2 += sourceArray[num3] / num;
-                sourceArray[num3] = num2;
+                cumulativeShare += cumulativeShareArray[i] / totalWeight;
+                cumulativeShareArray[i] = cumulativeShare;
             }
 
-            MyVariables.ao_multiline = new double[2][] { array, sourceArray };
+            MyVariables.ao_multiline = new double[2][] { energyArray, cumulativeShareArray };
         }
         /// <summary>
         /// Picks the highest line energy with intensity of at least 0.05, falling back to the
@@ -550,9 +549,9 @@ namespace PELLARIA
         /// </summary>
         public static void GetMaximumEnergyOfActiveRadionuclides_Histogram()
         {
-            double num = 0.05;
-            double num2 = double.MinValue;
-            double num3 = double.MinValue;
+            double minimumIntensity = 0.05;
+            double highestEnergy = double.MinValue;
+            double highestEnergyAboveMinimumIntensity = double.MinValue;
 
             foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
             {
@@ -567,26 +566,26 @@ namespace PELLARIA
 
                         foreach (FinalLevelEvent finalLevelEvent in item.FinalLevelEvents)
                         {
-                            if (finalLevelEvent.EnergyMeV > num2)
+                            if (finalLevelEvent.EnergyMeV > highestEnergy)
                             {
-                                num2 = finalLevelEvent.EnergyMeV;
+                                highestEnergy = finalLevelEvent.EnergyMeV;
                             }
 
-                            if (finalLevelEvent.EnergyMeV > num3 && finalLevelEvent.Intensity >= num)
+                            if (finalLevelEvent.EnergyMeV > highestEnergyAboveMinimumIntensity && finalLevelEvent.Intensity >= minimumIntensity)
                             {
-                                num3 = finalLevelEvent.EnergyMeV;
+                                highestEnergyAboveMinimumIntensity = finalLevelEvent.EnergyMeV;
                             }
                         }
                     }
                 }
             }
 
-            if (num3 == double.MinValue)
+            if (highestEnergyAboveMinimumIntensity == double.MinValue)
             {
-                num3 = num2;
+                highestEnergyAboveMinimumIntensity = highestEnergy;
             }
 
-            MyVariables.Eo_Max = num3;
+            MyVariables.Eo_Max = highestEnergyAboveMinimumIntensity;
         }
 
         /// <summary>
@@ -596,7 +595,7 @@ namespace PELLARIA
         public static void GetMostEmittedEnergyOfActiveRadionuclides_Histogram()
         {
             double result = double.MinValue;
-            double num = double.MinValue;
+            double largestEmission = double.MinValue;
 
             foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
             {
@@ -611,11 +610,11 @@ namespace PELLARIA
 
                         foreach (FinalLevelEvent finalLevelEvent in item.FinalLevelEvents)
                         {
-                            double num2 = finalLevelEvent.Intensity * activeRadionuclide.Activity.InKBq;
-                            if (num2 > num)
+                            double emission = finalLevelEvent.Intensity * activeRadionuclide.Activity.InKBq;
+                            if (emission > largestEmission)
                             {
                                 result = finalLevelEvent.EnergyMeV;
-                                num = num2;
+                                largestEmission = emission;
                             }
                         }
                     }
@@ -626,11 +625,11 @@ namespace PELLARIA
         }
         public static void ResetAllRadionuclideTotals()
         {
-            foreach (Radionuclide allRadionuclide in MyVariables.allRadionuclides)
+            foreach (Radionuclide radionuclide in MyVariables.allRadionuclides)
             {
-                allRadionuclide.Decays = 0uL;
-                allRadionuclide.PhotonEmissions = 0uL;
-                foreach (DecayType decayType in allRadionuclide.DecayTypes)
+                radionuclide.Decays = 0uL;
+                radionuclide.PhotonEmissions = 0uL;
+                foreach (DecayType decayType in radionuclide.DecayTypes)
                 {
                     foreach (DecayEvent item in decayType.DecayEvents)
                     {
@@ -651,13 +650,13 @@ namespace PELLARIA
         /// </summary>
         public static ulong TotalPhotonEmissions()
         {
-            ulong num = 0uL;
+            ulong total = 0uL;
             foreach (Radionuclide activeRadionuclide in MyVariables.activeRadionuclides)
             {
-                num += activeRadionuclide.PhotonEmissions;
+                total += activeRadionuclide.PhotonEmissions;
             }
 
-            return num;
+            return total;
         }
         /// <summary>
         /// Requires the running probabilities from UpdateActiveRadionuclides. Each trial picks a
@@ -665,22 +664,22 @@ namespace PELLARIA
         /// </summary>
         public static void MonteCarloGeneration(int MonteCarloTrials)
         {
-            double[] array = MyVariables.activeRadionuclides
+            double[] cumulativeShares = MyVariables.activeRadionuclides
                 .Select(r => r.Activity.CumulativeNormalized)
                 .ToArray();
 
             for (int i = 0; i < MonteCarloTrials; i++)
             {
                 double randomNumberForRadionuclide = MyMethodsRandomSampling.RandomNextDouble();
-                int num = Array.FindIndex(array, (double x) => randomNumberForRadionuclide <= x);
+                int radionuclideIndex = Array.FindIndex(cumulativeShares, (double x) => randomNumberForRadionuclide <= x);
                 // Rounding can leave the last running share just below one. A draw above it finds
                 // no nuclide, and the trial is skipped without counting a decay.
-                if (num == -1)
+                if (radionuclideIndex == -1)
                 {
                     continue;
                 }
 
-                Radionuclide radionuclide = MyVariables.activeRadionuclides[num];
+                Radionuclide radionuclide = MyVariables.activeRadionuclides[radionuclideIndex];
                 double randomNumberForDecayEvent = MyMethodsRandomSampling.RandomNextDouble();
                 // Counted before a decay event is chosen, so decays that emit nothing are still
                 // counted.
