@@ -44,7 +44,7 @@ namespace PELLARIA
         /// </summary>
         public static bool   isOrderFromContextMenu                         = false;
 
-        // Initialial declaration of local variables.
+        // Instance fields.
 
         public int XMinLimit = 80;
         /// <summary>
@@ -247,7 +247,7 @@ namespace PELLARIA
 
             SetButtonVisibility(false);
 
-            // Update buttonSimulationFastMode to progress bar, suspend radio buttons
+            // Show the progress bar, suspend radio buttons
             progressBarSimulationFastMode.Visible                   = true;
             radioButtonTransportMode_Fast.Enabled                   = false;
             radioButtonTransportMode_Continuous.Enabled             = false;
@@ -264,7 +264,7 @@ namespace PELLARIA
 
             SetButtonVisibility(true);
 
-            // Update progress bar to buttonSimulationFastMode, enable back radio buttons
+            // Hide the progress bar, enable back radio buttons
             progressBarSimulationFastMode.Visible                   = false;
             radioButtonTransportMode_Fast.Enabled                   = true;
             radioButtonTransportMode_Continuous.Enabled             = true;
@@ -290,7 +290,7 @@ namespace PELLARIA
         private void backgroundWorkerGraph_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             int PercentageDone = e.ProgressPercentage;
-            double progressValuePlus1;
+            int progressValuePlus1;
 
             // Update text-values:
             textBoxTotalDecays.Text                 = (MyVariables.CounterForHistogram_TotalDecays + MyVariables.NPSDecaysPerRun_H).ToString("N0");
@@ -315,13 +315,13 @@ namespace PELLARIA
             textBoxEffectiveTime.Text               = effectiveTimeString;
 
             // Update progress bar value:
-            progressValuePlus1                      = Convert.ToInt32(PercentageDone) + 1;  // Intentional over-setting of value to allow setting of current value right after
+            progressValuePlus1                      = PercentageDone + 1;  // Intentional over-setting of value to allow setting of current value right after
 
             // The designer sets Maximum to 101, so PercentageDone + 1 stays in range at 100.
             // Setting a value and then a lower one makes the bar show the lower value at once
             // instead of animating towards it.
-            progressBarSimulationFastMode.Value     = Convert.ToInt32(progressValuePlus1);
-            progressBarSimulationFastMode.Value     = Convert.ToInt32(PercentageDone);
+            progressBarSimulationFastMode.Value     = progressValuePlus1;
+            progressBarSimulationFastMode.Value     = PercentageDone;
         }
 
         private void backgroundWorkerGraph_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -357,7 +357,7 @@ namespace PELLARIA
 
                 // Set progress bar to 100% at finish iteration. This is placed outside the FastMode iteration loop
                 // because of need to maximize convergence of FastMode simulations by increasing NPS, and at the same
-                // time enabling responsiveness of the backgroundWorkerHistogram to cancellation or closing of the thread
+                // time enabling responsiveness of the backgroundWorkerGraph to cancellation or closing of the thread
                 // in-between user-set NPS considering UI-delay due to chart formatting.
 
             progressBarSimulationFastMode.Value = 100;
@@ -503,12 +503,12 @@ namespace PELLARIA
                 }
 
                 // Find the Left-edge (of ROI left bound) that is minimum counts; to be used for snapping; both ends, e.g. search between main and left bound
-                int indexMidtone                = Convert.ToInt32(MyVariables.HistogramFixed_NumberOfBucketsPerMeV * (MyVariables.Eo_AutoROI_Center));
+                int indexCenter                = Convert.ToInt32(MyVariables.HistogramFixed_NumberOfBucketsPerMeV * (MyVariables.Eo_AutoROI_Center));
 
                 double MinimumValue             = Double.MaxValue;
                 // Strict < keeps the lowest channel among equal minima on both sides. Running past
                 // the spectrum bounds throws, and the catch leaves the ROI as far as it got.
-                for (int i = LeftIndexLocation; i < indexMidtone; i++)
+                for (int i = LeftIndexLocation; i < indexCenter; i++)
                 {
                     if (MyVariables.HistogramFixed_Spectrum[i] < MinimumValue)
                     {
@@ -519,7 +519,7 @@ namespace PELLARIA
 
                 // Find the Right-edge (of ROI right bound) that is minimum counts; to be used for snapping; both ends, e.g. search between main and right bound
                 MinimumValue                    = Double.MaxValue;
-                for (int i = indexMidtone; i < RightIndexLocation+1; i++)
+                for (int i = indexCenter; i < RightIndexLocation+1; i++)
                 {
                     if (MyVariables.HistogramFixed_Spectrum[i] < MinimumValue)
                     {
@@ -530,9 +530,9 @@ namespace PELLARIA
 
                 // Widen the ROI by half of BkgChn on each side
 
-                int anyPositiveInt              = Convert.ToInt32(Math.Round(((double) BkgChn) * 0.5, 0));
-                Left_ROI                        = Left_ROI - anyPositiveInt;
-                Right_ROI                       = Right_ROI + anyPositiveInt;
+                int halfBkgChn              = Convert.ToInt32(Math.Round(BkgChn * 0.5, 0));
+                Left_ROI                        = Left_ROI - halfBkgChn;
+                Right_ROI                       = Right_ROI + halfBkgChn;
 
                 if (Left_ROI < 0)
                 {
@@ -565,12 +565,12 @@ namespace PELLARIA
                     // Set ROI bars color, using checkbox
                     if (checkBoxROI.Checked == true)
                     {
-                        int LowerIndex                              = chartGraphHistogram.Series[0].Points.Count;
-                        int HigherIndex                             = Right_ROI - Left_ROI + 1;
+                        int pointCount                              = chartGraphHistogram.Series[0].Points.Count;
+                        int roiChannelCount                             = Right_ROI - Left_ROI + 1;
                         // Colours are applied only when the ROI spans no more channels than the
                         // series has points. The inner try lets one out-of-range index be logged
                         // without stopping the rest.
-                        if (LowerIndex >= HigherIndex)
+                        if (pointCount >= roiChannelCount)
                         {
                             for (int i = Left_ROI; i <= Right_ROI; i++)
                             {
@@ -594,7 +594,7 @@ namespace PELLARIA
         }
 
         /// <summary>
-        /// Peak area in the style of the method name: gross counts over Left_ROI..Right_ROI
+        /// Peak area in the Ortec Maestro style: gross counts over Left_ROI..Right_ROI
         /// inclusive, a flat background whose height is the mean of the BkgChn end channels on each
         /// side, and a net area over the inner channels only. All results are zeroed first, so an
         /// index exception part-way leaves only what was summed before it, and the catch only logs
@@ -754,8 +754,8 @@ namespace PELLARIA
                 // Ticks fall every tenth of the plot maximum rounded up to whole MeV: 1.324 gives
                 // ceil 2 and a 0.2 MeV interval. At or below 0.1 MeV the interval is 0.01, and at
                 // or below 0.5 it is 0.05.
-                int interval                                        = Convert.ToInt32(Math.Ceiling(MyVariables.Eo_PlotMax))  ;
-                chartGraphHistogram.ChartAreas[0].AxisX.Interval    = Convert.ToDouble(interval) * plotMax_ScaleFactor;
+                int plotMaxCeiling                                  = Convert.ToInt32(Math.Ceiling(MyVariables.Eo_PlotMax))  ;
+                chartGraphHistogram.ChartAreas[0].AxisX.Interval    = plotMaxCeiling * plotMax_ScaleFactor;
             }
         }
 
@@ -797,7 +797,7 @@ namespace PELLARIA
 
                 catch
                 {
-                    // E.g. error-catch: When mouse is moved towards left to X0, a negative Decimal is produced -> Exception/Error valueToBeShown
+                    // A pointer left of 0 MeV gives a negative channel index, and nothing is updated.
                 }
             }
             else
@@ -1138,10 +1138,10 @@ namespace PELLARIA
 
         public void MainWalk_HistogramFast_SamplingSingles()
         {
-            // Reset variable to counter total collisions over repetitions (Per run for backgroundWorker HISTOGRAM)
+            // Reset the count of decays sampled in this run
             MyVariables.NPSDecaysPerRun_H = 0;
 
-            // Keep looping until NPSDecaysPerRun reached
+            // Keep looping until NPSDecaysUserSet_H is reached or the run is cancelled
             while (MyVariables.NPSDecaysPerRun_H < MyVariables.NPSDecaysUserSet_H && MyVariables.isHistogramRunCancelled == false)
             {
 
@@ -1156,10 +1156,10 @@ namespace PELLARIA
                 MyTallyHistogram.HistogramLinearMain_Values();
 
                 // Report progress
-                double progressPerSelection     = 100.0 / Convert.ToDouble(MyVariables.NPSDecaysUserSet_H);
+                double percentPerDecay     = 100.0 / Convert.ToDouble(MyVariables.NPSDecaysUserSet_H);
                 // Percentage of the user-set decays done in this run; for example, 25000 of 100000
                 // gives 25. This is only reached when NPSDecaysUserSet_H is above 0.
-                int percentageCounter           = (int)(MyVariables.NPSDecaysPerRun_H * progressPerSelection);
+                int percentageCounter           = (int)(MyVariables.NPSDecaysPerRun_H * percentPerDecay);
 
                 backgroundWorkerGraph.ReportProgress(percentageCounter);
             }
