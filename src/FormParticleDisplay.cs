@@ -12,7 +12,7 @@ namespace PELLARIA
         /// The product is the tick spacing itself. An axis range of 12 gives a tick every 1.2,
         /// which makes ten intervals per axis.
         /// </summary>
-        const double tickMarkSpacingFraction = 0.1; // The chart will display (chartAreaRange * tickMarkSpacingFraction) intervals between tick marks
+        const double tickMarkSpacingFraction = 0.1; // The spacing between tick marks is (chartAreaRange * tickMarkSpacingFraction)
 
         public FormParticleDisplay()
         {
@@ -150,7 +150,7 @@ namespace PELLARIA
 
             // Draws half the detector
             double NumberOfPoints = 60;
-            // Node spacing is equal to half a period
+            // Node spacing splits half a period (π) into NumberOfPoints steps
             double NodeSpacing = Math.PI / NumberOfPoints;
 
             // Describe points counterclockwise according to the equation x = Rcos(theta) --> z = Rsin(theta)
@@ -180,7 +180,7 @@ namespace PELLARIA
                 double z = MyVariables.Cell1_Absolute_Crystal_Radius * Math.Sin(Theta);
                 chartParticleDisplay.Series[4].Points.AddXY(-x, -z);
 
-                // Increment negative-x half
+                // Increment angle
                 Theta = Theta + NodeSpacing;
             }
 
@@ -500,7 +500,7 @@ namespace PELLARIA
                     return;
                 }
 
-                // Get the ChartArea
+                // Apply the limits to the chart area
                 chartParticleDisplay.ChartAreas[0].AxisX.Minimum = xMin;
                 chartParticleDisplay.ChartAreas[0].AxisX.Maximum = xMax;
                 chartParticleDisplay.ChartAreas[0].AxisY.Minimum = yMin;

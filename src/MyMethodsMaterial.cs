@@ -249,7 +249,7 @@ namespace PELLARIA
             }
             else
             {
-                // Add a formatted string in the form of "name, ρ = density" to the comboBox
+                // Add a formatted string in the form of "name (ρ = density g/cc)" to the comboBox
                 comboBox.Items.Add($"{material.Name} (ρ = {material.Density} g/cc)");
             }
         }
@@ -542,7 +542,7 @@ namespace PELLARIA
                 if (MyMethodsMaterial.SelectedCasingMaterial.Composition[i] > 0)
                 {
                     // This lookup succeeds because the first loop stored every element that has a
-                    // positive fraction. If that loop returned early on an error, this method was
+                    // positive fraction. If that loop returned early on an error, this loop is
                     // never reached.
                     var elementData = elementDataCasing[i + 1];
 
