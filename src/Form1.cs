@@ -23,7 +23,7 @@ namespace PELLARIA
             MyControls.TextBox_CrystalDiameter = textBoxCrystalDiameter;
             MyControls.TextBox_CrystalHeight = textBoxCrystalHeight;
             MyControls.TextBoxTopAluminumThickness = textBoxTopAluminumThickness;
-            MyControls.TextBoxSourceDiamter = textBoxSourceDiameter;
+            MyControls.TextBoxSourceDiameter = textBoxSourceDiameter;
             MyControls.ComboBox_MaterialCasing = comboBoxMaterialCasing;
             MyControls.ComboBox_MaterialCrystal = comboBoxMaterialCrystal;
             MyControls.ButtonResetCasing = buttonResetCasing;

@@ -25,7 +25,7 @@ namespace PELLARIA
         public static System.Windows.Forms.TextBox TextBoxTopAluminumThickness = new System.Windows.Forms.TextBox();
 
         //------------- SOURCE confirguration : Source Diameter, source_eo--------------
-        public static System.Windows.Forms.TextBox TextBoxSourceDiamter = new System.Windows.Forms.TextBox();
+        public static System.Windows.Forms.TextBox TextBoxSourceDiameter = new System.Windows.Forms.TextBox();
         /// <summary>
         /// Holds the source energy; a second multiline box sits alongside it for entering more than
         /// one value.
@@ -33,7 +33,7 @@ namespace PELLARIA
         public static System.Windows.Forms.TextBox TextBox_Eo = new System.Windows.Forms.TextBox();
         public static System.Windows.Forms.TextBox TextBox_EoMultiline = new System.Windows.Forms.TextBox();
 
-        //------------- GEB: General Error Broadening Function
+        //------------- GEB: Gaussian Energy Broadening function
         public static System.Windows.Forms.TextBox TextBox_GEB_a = new System.Windows.Forms.TextBox();
         /// <summary>
         /// The three GEB boxes hold the coefficients of the broadening function, each labelled by a

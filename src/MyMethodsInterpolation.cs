@@ -12,33 +12,33 @@ namespace PELLARIA
         /// </summary>
         public static double[] InterpolateAlgorithm(double[] xBreaksReal, double[] xLib, double[] yLib)
         {
-            var components = new double[xBreaksReal.Length];
+            var xSorted = new double[xBreaksReal.Length];
             var indexes = xBreaksReal
                 .Select((value, index) => new { value, index })
                 .OrderBy(pair => pair.value)
                 .Select(pair => pair.index)
                 .ToArray();
-            for (int j = 0; j < components.Length; j++)
+            for (int j = 0; j < xSorted.Length; j++)
             {
-                components[j] = xBreaksReal[indexes[j]];
+                xSorted[j] = xBreaksReal[indexes[j]];
             }
 
-            var xNowSorted = new double[components.Length];
-            var yNow = new double[components.Length];
-            var yNowSorted = new double[components.Length];
+            var ySorted = new double[xSorted.Length];
+            var yNow = new double[xSorted.Length];
+            var yInQueryOrder = new double[xSorted.Length];
 
             int i = 1;
             int Z = 0;
-            while (Z < components.Length && components[Z] < xLib[0])
+            while (Z < xSorted.Length && xSorted[Z] < xLib[0])
             {
-                xNowSorted[Z] = yLib[0]; // vrat yLib[0]
+                ySorted[Z] = yLib[0]; // vrat yLib[0]
                 Z++;
             }
-            while (Z < components.Length)
+            while (Z < xSorted.Length)
             {
                 // Advances to the first library point greater than the query. It stops at the last
                 // index when the query is beyond the table.
-                while (components[Z] >= xLib[i])
+                while (xSorted[Z] >= xLib[i])
                 {
                     i++;
                     if (i > xLib.Length - 1)
@@ -50,31 +50,31 @@ namespace PELLARIA
 
                 if (i <= xLib.Length - 1)
                 {
-                    if (i == xLib.Length - 1 && components[Z] > xLib[i])
+                    if (i == xLib.Length - 1 && xSorted[Z] > xLib[i])
                     {
-                        xNowSorted[Z] = yLib[yLib.Length - 1];
+                        ySorted[Z] = yLib[yLib.Length - 1];
                     }
                     else
                     {
                         var dxLib = (xLib[i] - xLib[i - 1]);
                         // Example: with xLib 1 and 2, yLib 10 and 20, and a query of 1.5, now is
                         // 0.5 and the result is 15.
-                        var now = (components[Z] - xLib[i - 1]) / dxLib;
-                        xNowSorted[Z] = yLib[i - 1] + now * (yLib[i] - yLib[i - 1]);
+                        var now = (xSorted[Z] - xLib[i - 1]) / dxLib;
+                        ySorted[Z] = yLib[i - 1] + now * (yLib[i] - yLib[i - 1]);
                     }
                 }
                 else
                 {
-                    xNowSorted[Z] = yLib[yLib.Length - 1]; // vrat yLib[yLib.Length - 1]
+                    ySorted[Z] = yLib[yLib.Length - 1]; // vrat yLib[yLib.Length - 1]
                 }
                 Z++;
             }
 
-            for (int j = 0; j < components.Length; j++)
+            for (int j = 0; j < xSorted.Length; j++)
             {
-                yNowSorted[indexes[j]] = xNowSorted[j];
+                yInQueryOrder[indexes[j]] = ySorted[j];
             }
-            yNow = yNowSorted;
+            yNow = yInQueryOrder;
 
             return yNow;
         }
@@ -84,34 +84,34 @@ namespace PELLARIA
         /// </summary>
         public static double[] InterpolateAlgorithmForPP(double[] xBreaksReal, double[] xLib, double[] yLib)
         {
-            var components = new double[xBreaksReal.Length];
+            var xSorted = new double[xBreaksReal.Length];
             var indexes = xBreaksReal
                 .Select((value, index) => new { value, index })
                 .OrderBy(pair => pair.value)
                 .Select(pair => pair.index)
                 .ToArray();
-            for (int j = 0; j < components.Length; j++)
+            for (int j = 0; j < xSorted.Length; j++)
             {
-                components[j] = xBreaksReal[indexes[j]];
+                xSorted[j] = xBreaksReal[indexes[j]];
             }
 
-            var xNowSorted = new double[components.Length];
-            var yNow = new double[components.Length];
-            var yNowSorted = new double[components.Length];
+            var ySorted = new double[xSorted.Length];
+            var yNow = new double[xSorted.Length];
+            var yInQueryOrder = new double[xSorted.Length];
 
-            if (components[components.Length - 1] > 2) // MeV
+            if (xSorted[xSorted.Length - 1] > 2) // MeV
             {
                 int i = 1;
                 int Z = 0;
-                while (Z < components.Length && components[Z] < xLib[0])
+                while (Z < xSorted.Length && xSorted[Z] < xLib[0])
                 {
-                    xNowSorted[Z] = yLib[0]; // vrat yLib[0]
+                    ySorted[Z] = yLib[0]; // vrat yLib[0]
                     Z++;
                 }
 
-                while (Z < components.Length)
+                while (Z < xSorted.Length)
                 {
-                    while (components[Z] >= xLib[i])
+                    while (xSorted[Z] >= xLib[i])
                     {
                         i++;
                         if (i > xLib.Length - 1)
@@ -123,29 +123,29 @@ namespace PELLARIA
 
                     if (i <= xLib.Length - 1)
                     {
-                        if (i == xLib.Length - 1 && components[Z] > xLib[i])
+                        if (i == xLib.Length - 1 && xSorted[Z] > xLib[i])
                         {
-                            xNowSorted[Z] = yLib[yLib.Length - 1];
+                            ySorted[Z] = yLib[yLib.Length - 1];
                         }
                         else
                         {
                             var dxLib = (xLib[i] - xLib[i - 1]);
-                            var now = (components[Z] - xLib[i - 1]) / dxLib;
-                            xNowSorted[Z] = yLib[i - 1] + now * (yLib[i] - yLib[i - 1]);
+                            var now = (xSorted[Z] - xLib[i - 1]) / dxLib;
+                            ySorted[Z] = yLib[i - 1] + now * (yLib[i] - yLib[i - 1]);
                         }
                     }
                     else
                     {
-                        xNowSorted[Z] = yLib[yLib.Length - 1]; // vrat yLib[yLib.Length - 1]
+                        ySorted[Z] = yLib[yLib.Length - 1]; // vrat yLib[yLib.Length - 1]
                     }
                     Z++;
                 }
 
-                for (int j = 0; j < components.Length; j++)
+                for (int j = 0; j < xSorted.Length; j++)
                 {
-                    yNowSorted[indexes[j]] = xNowSorted[j];
+                    yInQueryOrder[indexes[j]] = ySorted[j];
                 }
-                yNow = yNowSorted;
+                yNow = yInQueryOrder;
             }
 
             return yNow;

@@ -25,18 +25,18 @@ namespace PELLARIA
 
         public static void ExportDataToCSV(string filenameCSV)
         {
-            SaveFileDialog folderPath = new SaveFileDialog();
-            folderPath.Filter = "CSV (*.csv)|*.csv";
-            folderPath.FileName = filenameCSV + ".csv";
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "CSV (*.csv)|*.csv";
+            saveFileDialog.FileName = filenameCSV + ".csv";
 
-            if (folderPath.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
                     // The save dialog has already asked to overwrite, so the old file is removed
                     // before the new one is written.
-                    if (File.Exists(folderPath.FileName))
-                        File.Delete(folderPath.FileName);
+                    if (File.Exists(saveFileDialog.FileName))
+                        File.Delete(saveFileDialog.FileName);
 
                     List<string> csvLines = new List<string>
                         {
@@ -115,7 +115,7 @@ namespace PELLARIA
                     }
 
                     // Write to file
-                    File.WriteAllLines(folderPath.FileName, csvLines, System.Text.Encoding.UTF8);
+                    File.WriteAllLines(saveFileDialog.FileName, csvLines, System.Text.Encoding.UTF8);
 
                     MessageBox.Show("Data exported successfully!", "Export Complete", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

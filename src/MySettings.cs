@@ -144,7 +144,7 @@ namespace PELLARIA
                 MyVariables.Cell1_Absolute_Crystal_Height = Convert.ToDouble(MyControls.TextBox_CrystalHeight.Text, CultureInfo.InvariantCulture);
 
                 MyVariables.Cell2_Absolute_TopAl_Height = Convert.ToDouble(MyControls.TextBoxTopAluminumThickness.Text, CultureInfo.InvariantCulture);
-                MyVariables.SourceRadius = Convert.ToDouble(MyControls.TextBoxSourceDiamter.Text, CultureInfo.InvariantCulture) * 0.5;
+                MyVariables.SourceRadius = Convert.ToDouble(MyControls.TextBoxSourceDiameter.Text, CultureInfo.InvariantCulture) * 0.5;
 
                 // check geometry
                 if (MyVariables.SourceRadius > MyVariables.Cell1_Absolute_Crystal_Radius)

@@ -23,10 +23,10 @@ namespace PELLARIA.Tests
             {
                 try
                 {
-                    MyControls.TextBoxSourceDiamter.Text = "8";
+                    MyControls.TextBoxSourceDiameter.Text = "8";
                     Assert.Equal("Source radius must not exceed crystal radius.", MessageOf(MySettings.SetupGeometry));
 
-                    MyControls.TextBoxSourceDiamter.Text = "0";
+                    MyControls.TextBoxSourceDiameter.Text = "0";
                     MyControls.TextBox_CrystalDiameter.Text = "0";
                     Assert.Equal("Total geometry radius must be greater than zero.", MessageOf(MySettings.SetupGeometry));
 
@@ -43,7 +43,7 @@ namespace PELLARIA.Tests
                 }
                 finally
                 {
-                    MyControls.TextBoxSourceDiamter.Text = "0.5";
+                    MyControls.TextBoxSourceDiameter.Text = "0.5";
                     MyControls.TextBox_CrystalHeight.Text = "7.62";
                     MyControls.TextBoxTopAluminumThickness.Text = "0.1";
                     MyControls.TextBox_GEB_b.Text = MyMethodsMaterial.SelectedCrystalMaterial.Geb.b.ToString();
