@@ -25,7 +25,7 @@ namespace PELLARIA
         public static double Energy_to_Energymc(double E)
         {
             // Example: an energy of 0.511 MeV gives 1.0.
-            double a = 1.9569471624266144; // 1 / 0.511 MeV
+            double a = 1 / MyConstantsPhysics.ElectronRestMass_MeV;
 
             return E * a;
         }

@@ -10,22 +10,22 @@ namespace PELLARIA
         /// </summary>
         public static int[] HistogramLinear_Values(double[] XArray, double Xmin, double Xmax, int NB)
         {
-            int[] H003 = new int[NB];
-            double Btemp = (NB) / (Xmax - Xmin);
+            int[] counts = new int[NB];
+            double binsPerUnit = (NB) / (Xmax - Xmin);
             for (int i = 0; i < XArray.Length; i++)
             {
                 if (XArray[i] >= Xmin && XArray[i] < Xmax)
                 {
 
-                    H003[Convert.ToInt32
+                    counts[Convert.ToInt32
                         (Math.Floor
                         (
-                        Btemp * (XArray[i] - Xmin)
+                        binsPerUnit * (XArray[i] - Xmin)
                         ))]++;
                 }
             }
 
-            return H003;
+            return counts;
         }
 
         /// <summary>
@@ -34,17 +34,17 @@ namespace PELLARIA
         /// </summary>
         public static double[] HistogramLinear_Floor(double Xmin, double Xmax, int NB)
         {
-            double[] H003 = new double[NB];
-            double Btemp = (Xmax - Xmin) / NB;
-            H003[0] = Xmin;
+            double[] edges = new double[NB];
+            double binWidth = (Xmax - Xmin) / NB;
+            edges[0] = Xmin;
             for (int i = 1; i < NB; i++)
             {
-                H003[i] = Btemp + H003[i - 1];
+                edges[i] = binWidth + edges[i - 1];
             }
 
 
 
-            return H003;
+            return edges;
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace PELLARIA
         /// </summary>
         public static int[] HistogramGeneral_Values(double[] XArray, double[] HistFloor)
         {
-            int[] H003 = new int[HistFloor.Length];
+            int[] counts = new int[HistFloor.Length];
             int m = 0;
             int n = 0;
             Array.Sort(XArray);
@@ -67,11 +67,11 @@ namespace PELLARIA
                 // Stops after the last sorted value, so every value below the last edge is counted.
                 while (n < XArray.Length && HistFloor[i] > XArray[n])
                 {
-                    H003[i]++;
+                    counts[i]++;
                     n++;
                 }
             }
-            return H003;
+            return counts;
         }
     }
 }

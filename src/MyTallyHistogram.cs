@@ -15,18 +15,18 @@ namespace PELLARIA
         public static void HistogramLinearMain_Values()
         {
             var energyDeposited = MyVariables.Energya_HolderPerBatch;
-            int N1 = energyDeposited.Count;
-            for (int i = 0; i < N1; i++)
+            int count = energyDeposited.Count;
+            for (int i = 0; i < count; i++)
             {
-                double tmpY = energyDeposited[i];
+                double energy = energyDeposited[i];
 
-                if (tmpY >= MyVariables.HistogramFixed_Floor_Minimum && tmpY < MyVariables.HistogramFixed_Floor_MaximumPlusone)
+                if (energy >= MyVariables.HistogramFixed_Floor_Minimum && energy < MyVariables.HistogramFixed_Floor_MaximumPlusone)
                 {
                     // Flooring the scaled offset picks the bucket, and the 1e-11 nudge keeps a
                     // value that sits exactly on a bucket edge from landing one bucket low through
                     // rounding. The range check above keeps the index inside the spectrum list, as
                     // long as the multiplier was set up first.
-                    MyVariables.HistogramFixed_Spectrum[Convert.ToInt32(Math.Floor(MyVariables.HistogramFixed_Multiplier * (tmpY - MyVariables.HistogramFixed_Floor_Minimum) + 1e-11))]++;
+                    MyVariables.HistogramFixed_Spectrum[Convert.ToInt32(Math.Floor(MyVariables.HistogramFixed_Multiplier * (energy - MyVariables.HistogramFixed_Floor_Minimum) + 1e-11))]++;
                 }
             }
         }
@@ -44,7 +44,7 @@ namespace PELLARIA
             MyVariables.HistogramFixed_Multiplier = MyVariables.HistogramFixed_NumberOfBucketsAndFloorMax / (MyVariables.HistogramFixed_Floor_MaximumPlusone - MyVariables.HistogramFixed_Floor_Minimum);
             // The spectrum starts with every bucket at zero. Calling this method again discards
             // all counts from earlier batches.
-            MyVariables.HistogramFixed_Spectrum = new List<int>(new int[Convert.ToInt32(MyVariables.HistogramFixed_NumberOfBucketsAndFloorMax)]);
+            MyVariables.HistogramFixed_Spectrum = new List<int>(new int[MyVariables.HistogramFixed_NumberOfBucketsAndFloorMax]);
             MyVariables.HistogramFixed_BucketSize = (MyVariables.HistogramFixed_Floor_MaximumPlusone - MyVariables.HistogramFixed_Floor_Minimum) / MyVariables.HistogramFixed_NumberOfBucketsAndFloorMax;
             MyVariables.HistogramFixed_Floor = new List<double>(new double[MyVariables.HistogramFixed_NumberOfBucketsAndFloorMax]);
             MyVariables.HistogramFixed_NumberOfBucketsPerMeV = 1 / MyVariables.HistogramFixed_BucketSize;

@@ -118,7 +118,7 @@ namespace PELLARIA
                 .Select(pair => pair.index)
                 .ToArray();
 
-            int[] hNew_sortByIndex_OriginalOldIndices = xyz012_omegaxyz345_a6_index7_type8[7]
+            int[] hNew_sortByIndex_OriginalNewIndices = xyz012_omegaxyz345_a6_index7_type8[7]
                 .Select((value, index) => new { value, index })
                 .OrderBy(pair => pair.value)
                 .Select(pair => pair.index)
@@ -132,10 +132,10 @@ namespace PELLARIA
             // Both sides are walked in ascending index order; the smaller index is advanced. This
             // assumes each index occurs at most once per side, because a duplicate on one side is
             // paired with only one entry on the other.
-            while (OldIndex < hOld_sortByIndex_OriginalOldIndices.Length && NewIndex < hNew_sortByIndex_OriginalOldIndices.Length)
+            while (OldIndex < hOld_sortByIndex_OriginalOldIndices.Length && NewIndex < hNew_sortByIndex_OriginalNewIndices.Length)
             {
                 int hold_holder = hOld_sortByIndex_OriginalOldIndices[OldIndex];
-                int hnew_holder = hNew_sortByIndex_OriginalOldIndices[NewIndex];
+                int hnew_holder = hNew_sortByIndex_OriginalNewIndices[NewIndex];
 
                 double holdIndex = MyVariables.PD3_iStore[hold_holder];
                 double hnewIndex = xyz012_omegaxyz345_a6_index7_type8[7][hnew_holder];

@@ -37,7 +37,7 @@ namespace PELLARIA
         public static double GEB_c;
 
         // A Compton-scattered photon below 1 keV deposits the rest of its energy.
-        public static double Energy_a_LowerCutoff = 0.001 / 0.511;
+        public static double Energy_a_LowerCutoff = 0.001 / MyConstantsPhysics.ElectronRestMass_MeV;
 
         //--------------walk flags----------------------------
         public static bool isNotEmpty_Cell1;

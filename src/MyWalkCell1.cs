@@ -74,11 +74,11 @@ namespace PELLARIA
 
                     // The cumulative fractions of the total split [0,1) into three bins. For
                     // example, coefficients 0.2, 0.5 and 0.3 give boundaries at 0.2, 0.7 and 1.0.
-                    double score2_3_over_score1 = LAC012TL[0][i] / LAC012TL[3][i];
-                    double score3_over_score1   = LAC012TL[1][i] / LAC012TL[3][i] + score2_3_over_score1;
-                    double score4_over_score1   = LAC012TL[2][i] / LAC012TL[3][i] + score3_over_score1;
+                    double cumulativePE   = LAC012TL[0][i] / LAC012TL[3][i];
+                    double cumulativePECo = LAC012TL[1][i] / LAC012TL[3][i] + cumulativePE;
+                    double cumulativeAll  = LAC012TL[2][i] / LAC012TL[3][i] + cumulativePECo;
 
-                    // The first bin uses the same ratio as score2_3_over_score1, so the bins stay
+                    // The first bin uses the same ratio as cumulativePE, so the bins stay
                     // in step.
                     if (selector < LAC012TL[0][i] / LAC012TL[3][i])          // Photoelectric [0,1]
                     {
@@ -86,14 +86,14 @@ namespace PELLARIA
                         ans[2][i]           = false;
                         ans[3][i]           = false;
 
-                        // These flags only ever turn on in this file. They record that at least
+                        // MyWalk.ResetWalkFlags clears these flags. They record that at least
                         // one event of the type happened.
                         if (MyVariables.isThere0_Photoelectric == false)
                         {
                             MyVariables.isThere0_Photoelectric = true;
                         }
                     }
-                    else if (selector < score3_over_score1)      // Compton
+                    else if (selector < cumulativePECo)      // Compton
                     {
                         ans[1][i]           = false;
                         ans[2][i]           = true;
@@ -105,7 +105,7 @@ namespace PELLARIA
                         }
                     }
 
-                    else if (selector < score4_over_score1)      // PairProd
+                    else if (selector < cumulativeAll)      // PairProd
                     {
                         ans[1][i]           = false;
                         ans[2][i]           = false;
@@ -140,7 +140,7 @@ namespace PELLARIA
             for (int i = 0; i < xyz012_omegaxyz345_a6_index7[0].Length; i++)
             {
                 int     indexNew    = Convert.ToInt32(      xyz012_omegaxyz345_a6_index7[7][i]);
-                double  energya     = xyz012_omegaxyz345_a6_index7[6][i] * 0.511;
+                double  energya     = xyz012_omegaxyz345_a6_index7[6][i] * MyConstantsPhysics.ElectronRestMass_MeV;
 
                 MyVariables.Energya_HolderPerBatch[indexNew] += energya;
             }
@@ -186,8 +186,8 @@ namespace PELLARIA
                     = Convert.ToInt32(xyz012_omegaxyz345_a6_index7[7][i]);
 
                 double 
-                    energya12
-                    = xyz012_omegaxyz345_a6_index7[6][i] * 0.511;
+                    energyaIncoming
+                    = xyz012_omegaxyz345_a6_index7[6][i] * MyConstantsPhysics.ElectronRestMass_MeV;
 
 
                 // Only photons above the cutoff stay in the batch. The lists stay parallel because
@@ -219,13 +219,13 @@ namespace PELLARIA
                     // The deposit is the incoming minus the outgoing energy. For example, incoming
                     // 2.0 and outgoing 1.2 give 0.8 × 0.511 = 0.409 MeV.
                     double energyA6 = xyz012_omegaxyz345_a6_index7[6][i] - energyOut;
-                    double addEnergy = energyA6 * 0.511;
+                    double addEnergy = energyA6 * MyConstantsPhysics.ElectronRestMass_MeV;
                     MyVariables.Energya_HolderPerBatch[indexNew] = MyVariables.Energya_HolderPerBatch[indexNew] + addEnergy;
                 }
                 else
                 {
                     // dump the rest if the energy is too low 
-                    MyVariables.Energya_HolderPerBatch[indexNew] = MyVariables.Energya_HolderPerBatch[indexNew] + energya12;
+                    MyVariables.Energya_HolderPerBatch[indexNew] = MyVariables.Energya_HolderPerBatch[indexNew] + energyaIncoming;
                 }
             }
 
@@ -296,9 +296,9 @@ namespace PELLARIA
 
             for (int i = 0; i < xyz012_omegaxyz345_a6_index7[0].Length; i++)
             {
-                double  xCrystal1_delta       = xyz012_omegaxyz345_a6_index7[0][i];
-                double  yCrystal1_delta       = xyz012_omegaxyz345_a6_index7[1][i];
-                double  zCrystal1_delta       = xyz012_omegaxyz345_a6_index7[2][i];
+                double  xCrystal1       = xyz012_omegaxyz345_a6_index7[0][i];
+                double  yCrystal1       = xyz012_omegaxyz345_a6_index7[1][i];
+                double  zCrystal1       = xyz012_omegaxyz345_a6_index7[2][i];
 
                 double  omegaX_PP_1     = xyz345[0][i];
                 double  omegaY_PP_1     = xyz345[1][i];
@@ -308,23 +308,23 @@ namespace PELLARIA
 
                 // Two rest energies go into the pair, and the rest is deposited locally. For
                 // example, 4.0 gives (4 - 2) × 0.511 = 1.022 MeV.
-                double  energya12       = 
-                    (xyz012_omegaxyz345_a6_index7[6][i] - 2 ) * 0.511;
+                double  energyaExcess   = 
+                    (xyz012_omegaxyz345_a6_index7[6][i] - 2 ) * MyConstantsPhysics.ElectronRestMass_MeV;
 
 
 
-                    xyz012_omegaxyz345_a6_index7_list0.Add(xCrystal1_delta);
-                    xyz012_omegaxyz345_a6_index7_list1.Add(yCrystal1_delta);
-                    xyz012_omegaxyz345_a6_index7_list2.Add(zCrystal1_delta);
+                    xyz012_omegaxyz345_a6_index7_list0.Add(xCrystal1);
+                    xyz012_omegaxyz345_a6_index7_list1.Add(yCrystal1);
+                    xyz012_omegaxyz345_a6_index7_list2.Add(zCrystal1);
                     xyz012_omegaxyz345_a6_index7_list3.Add(omegaX_PP_1);
                     xyz012_omegaxyz345_a6_index7_list4.Add(omegaY_PP_1);
                     xyz012_omegaxyz345_a6_index7_list5.Add(omegaZ_PP_1);
                     xyz012_omegaxyz345_a6_index7_list6.Add(1);
                     xyz012_omegaxyz345_a6_index7_list7.Add(indexNew);
 
-                    xyz012_omegaxyz345_a6_index7_list0.Add(xCrystal1_delta);
-                    xyz012_omegaxyz345_a6_index7_list1.Add(yCrystal1_delta);
-                    xyz012_omegaxyz345_a6_index7_list2.Add(zCrystal1_delta);
+                    xyz012_omegaxyz345_a6_index7_list0.Add(xCrystal1);
+                    xyz012_omegaxyz345_a6_index7_list1.Add(yCrystal1);
+                    xyz012_omegaxyz345_a6_index7_list2.Add(zCrystal1);
                     // The second photon is given the exact negated direction, to keep the pair
                     // back to back.
                     xyz012_omegaxyz345_a6_index7_list3.Add(-omegaX_PP_1);
@@ -337,7 +337,7 @@ namespace PELLARIA
                 // Tally Energy
                 MyVariables.Energya_HolderPerBatch[indexNew]
                     = MyVariables.Energya_HolderPerBatch[indexNew]
-                    + energya12;
+                    + energyaExcess;
             }
 
             ans[0] = xyz012_omegaxyz345_a6_index7_list0.ToArray();
@@ -422,7 +422,7 @@ namespace PELLARIA
                 }
                 else
                 {
-                    // dump the rest if the energy is too low 
+                    // too low: plotted as an absorption point
 
                     MyVariables.ParticleDisplay_Photoelectric_x.Add(xyz012_omegaxyz345_a6_index7_type8[0][i]);
                     MyVariables.ParticleDisplay_Photoelectric_y.Add(xyz012_omegaxyz345_a6_index7_type8[1][i]);

@@ -10,15 +10,15 @@ namespace PELLARIA
         /// pair-production attenuation, their total, and a sampled free-flight distance. Pair
         /// production uses its own interpolation routine.
         /// </summary>
-        public static double[][] Sample_LAC012TL_Cell2(double[] Energymc1)
+        public static double[][] Sample_LAC012TL_Cell2(double[] energyMC)
         {
             double[][] LAC012TL = new double[5][]
             {
-                MyMethodsInterpolation.InterpolateAlgorithm(Energymc1, MyMethodsMaterial.a_522_Casing_Universal, MyMethodsMaterial.LAC_522_Casing_Universal),
-                MyMethodsInterpolation.InterpolateAlgorithm(Energymc1, MyMethodsMaterial.a_504_Casing_Universal, MyMethodsMaterial.LAC_504_Casing_Universal),
-                MyMethodsInterpolation.InterpolateAlgorithmForPP(Energymc1, MyMethodsMaterial.a_517_Casing_Universal, MyMethodsMaterial.LAC_517_Casing_Universal),
-                new double[Energymc1.Length],
-                new double[Energymc1.Length]};
+                MyMethodsInterpolation.InterpolateAlgorithm(energyMC, MyMethodsMaterial.a_522_Casing_Universal, MyMethodsMaterial.LAC_522_Casing_Universal),
+                MyMethodsInterpolation.InterpolateAlgorithm(energyMC, MyMethodsMaterial.a_504_Casing_Universal, MyMethodsMaterial.LAC_504_Casing_Universal),
+                MyMethodsInterpolation.InterpolateAlgorithmForPP(energyMC, MyMethodsMaterial.a_517_Casing_Universal, MyMethodsMaterial.LAC_517_Casing_Universal),
+                new double[energyMC.Length],
+                new double[energyMC.Length]};
 
             // Row 3 must be filled before row 4 on each pass, because the distance divides by the
             // total.
@@ -62,11 +62,11 @@ namespace PELLARIA
                     // These are cumulative fractions of the total. With PE=0.2, Co=0.7 and PP=0.1
                     // the thresholds are 0.2, 0.9 and 1.0, so u<0.2 gives PE and u<0.9 gives
                     // Compton.
-                    double sample0 = LAC012TL[0][i] / LAC012TL[3][i];
-                    double sample1 = LAC012TL[1][i] / LAC012TL[3][i] + sample0;
-                    double sample2 = LAC012TL[2][i] / LAC012TL[3][i] + sample1;
+                    double cumulativePE = LAC012TL[0][i] / LAC012TL[3][i];
+                    double cumulativePECo = LAC012TL[1][i] / LAC012TL[3][i] + cumulativePE;
+                    double cumulativeAll = LAC012TL[2][i] / LAC012TL[3][i] + cumulativePECo;
 
-                    // The same value as sample0.
+                    // The same value as cumulativePE.
                     if (random < (LAC012TL[0][i] / LAC012TL[3][i]))
                     {
                         Bool_IsDummyxyz_InCell2_IsWhatInteraction[1][i] = true;
@@ -77,7 +77,7 @@ namespace PELLARIA
                             MyVariables.isThere0_Photoelectric = true;
                         }
                     }
-                    else if (random < sample1)
+                    else if (random < cumulativePECo)
                     {
                         Bool_IsDummyxyz_InCell2_IsWhatInteraction[1][i] = false;
                         Bool_IsDummyxyz_InCell2_IsWhatInteraction[2][i] = true;
@@ -87,7 +87,7 @@ namespace PELLARIA
                             MyVariables.isThere1_Compton = true;
                         }
                     }
-                    else if (random < sample2)
+                    else if (random < cumulativeAll)
                     {
                         Bool_IsDummyxyz_InCell2_IsWhatInteraction[1][i] = false;
                         Bool_IsDummyxyz_InCell2_IsWhatInteraction[2][i] = false;

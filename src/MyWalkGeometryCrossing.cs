@@ -260,7 +260,7 @@ namespace PELLARIA
         /// </summary>
         public static double[][] PD_CollectThoseThat_Did_PassSurfaceE_FromCell1(double[][] xyz012_omegaxyz345_a6_index7_type8)
         {
-            double[][] GeneratedToInner006 = new double[9][];
+            double[][] GeneratedToCell2 = new double[9][];
             List<double> Cell2_xList = new List<double>();
             List<double> Cell2_yList = new List<double>();
             List<double> Cell2_zList = new List<double>();
@@ -301,17 +301,17 @@ namespace PELLARIA
                 }
             }
 
-            GeneratedToInner006[0] = Cell2_xList.ToArray();
-            GeneratedToInner006[1] = Cell2_yList.ToArray();
-            GeneratedToInner006[2] = Cell2_zList.ToArray();
-            GeneratedToInner006[3] = Cell2_vec_xList.ToArray();
-            GeneratedToInner006[4] = Cell2_vec_yList.ToArray();
-            GeneratedToInner006[5] = Cell2_vec_zList.ToArray();
-            GeneratedToInner006[6] = Cell2_MCList.ToArray();
-            GeneratedToInner006[7] = Cell2_iList.ToArray();
-            GeneratedToInner006[8] = Cell2_tList.ToArray();
+            GeneratedToCell2[0] = Cell2_xList.ToArray();
+            GeneratedToCell2[1] = Cell2_yList.ToArray();
+            GeneratedToCell2[2] = Cell2_zList.ToArray();
+            GeneratedToCell2[3] = Cell2_vec_xList.ToArray();
+            GeneratedToCell2[4] = Cell2_vec_yList.ToArray();
+            GeneratedToCell2[5] = Cell2_vec_zList.ToArray();
+            GeneratedToCell2[6] = Cell2_MCList.ToArray();
+            GeneratedToCell2[7] = Cell2_iList.ToArray();
+            GeneratedToCell2[8] = Cell2_tList.ToArray();
 
-            return GeneratedToInner006;
+            return GeneratedToCell2;
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace PELLARIA
 {
     /// <summary>
-    /// Helpers that split a photon batch by the flags from MyWalkCell2. Every batch is
+    /// Helpers that split a photon batch by the flags from MyWalkCell1 or MyWalkCell2. Every batch is
     /// column-major: row r holds one field for all photons, and all rows must have the same length.
     /// </summary>
     class MyWalkRepetitive
@@ -46,9 +46,9 @@ namespace PELLARIA
         //.......for H walks
 
         //...for repetitive going to Unscattered - preparation
-        public static double[][] H_Sample_GoingToUnscattered_xyz012_omegaxyz345_a6_index7(double[][] xyz012_omegaxyz345_a6_index7, bool[][] Bool_IsDummyxyzInCell2_IsWhatInteraction123)
+        public static double[][] H_Sample_GoingToUnscattered_xyz012_omegaxyz345_a6_index7(double[][] xyz012_omegaxyz345_a6_index7, bool[][] Bool_IsDummyxyzInCell_IsWhatInteraction123)
         {
-            // Keeps the photons whose trial point fell outside the layer. They stay at their old
+            // Keeps the photons whose trial point fell outside the cell. They stay at their old
             // position, so this method never reads the trial points.
             double[][] xyz012_omegaxyz345_a6_index7_ToReturn = new double[8][];
             List<double> List_x0 = new List<double>();
@@ -65,9 +65,9 @@ namespace PELLARIA
             // it was.
             for (int i = 0; i < xyz012_omegaxyz345_a6_index7[0].Length; i++)
             {
-                // Row 0 of the flags is true when the trial point is inside the layer. A false
-                // there means the photon left the layer.
-                if (!Bool_IsDummyxyzInCell2_IsWhatInteraction123[0][i])
+                // Row 0 of the flags is true when the trial point is inside the cell. A false
+                // there means the photon left the cell.
+                if (!Bool_IsDummyxyzInCell_IsWhatInteraction123[0][i])
                 {
                     List_x0.Add(xyz012_omegaxyz345_a6_index7[0][i]);
                     List_y1.Add(xyz012_omegaxyz345_a6_index7[1][i]);
@@ -77,8 +77,7 @@ namespace PELLARIA
                     List_cosZ5.Add(xyz012_omegaxyz345_a6_index7[5][i]);
                     List_energy6.Add(xyz012_omegaxyz345_a6_index7[6][i]);
                     List_i7.Add(xyz012_omegaxyz345_a6_index7[7][i]);
-                    // This flag is only ever set here, never cleared. Resetting it is left to the
-                    // caller.
+                    // Only set here and in the PD twin; MyWalk.ResetWalkFlags clears it.
                     if (!MyVariables.isThere_GoingToUnscattered)
                     {
                         MyVariables.isThere_GoingToUnscattered = true;
@@ -100,10 +99,10 @@ namespace PELLARIA
 
 
         //...for repetitive going to interact - extraction
-        public static double[][] H_Sample_GoingToInteract_xyz012_omegaxyz345_a6_index7(double[][] xyz012_omegaxyz345_a6_index7, double[][] Dummyxyz012, bool[][] Bool_IsDummyxyzInCell2_IsWhatInteraction123, int WhatIsInteraction012)
+        public static double[][] H_Sample_GoingToInteract_xyz012_omegaxyz345_a6_index7(double[][] xyz012_omegaxyz345_a6_index7, double[][] Dummyxyz012, bool[][] Bool_IsDummyxyzInCell_IsWhatInteraction123, int WhatIsInteraction012)
         {
             // Keeps the photons flagged for one interaction. WhatIsInteraction012 is 0, 1 or 2,
-            // and the +1 skips the in-layer row. Any other value reads the wrong row or throws.
+            // and the +1 skips the in-cell row. Any other value reads the wrong row or throws.
             double[][] xyz012_omegaxyz345_a6_index7_ToReturn = new double[8][];
             List<double> List_x0 = new List<double>();
             List<double> List_y1 = new List<double>();
@@ -118,7 +117,7 @@ namespace PELLARIA
             {
                 // Kept photons take the trial point as their new position. The direction, energy
                 // and index come from the input unchanged.
-                if (Bool_IsDummyxyzInCell2_IsWhatInteraction123[WhatIsInteraction012 + 1][i])
+                if (Bool_IsDummyxyzInCell_IsWhatInteraction123[WhatIsInteraction012 + 1][i])
                 {
                     List_x0.Add(Dummyxyz012[0][i]);
                     List_y1.Add(Dummyxyz012[1][i]);
@@ -146,7 +145,7 @@ namespace PELLARIA
         //.......for PD walks
 
         //...for repetitive going to Unscattered - preparation
-        public static double[][] PD_Sample_GoingToUnscattered_xyz012_omegaxyz345_a6_index7_type8(double[][] xyz012_omegaxyz345_a6_index7_type8, bool[][] Bool_IsDummyxyzInCell2_IsWhatInteraction123)
+        public static double[][] PD_Sample_GoingToUnscattered_xyz012_omegaxyz345_a6_index7_type8(double[][] xyz012_omegaxyz345_a6_index7_type8, bool[][] Bool_IsDummyxyzInCell_IsWhatInteraction123)
         {
             // Same split as the H version, carrying a ninth row, type8. Every row must be copied,
             // or the rows go out of step.
@@ -166,7 +165,7 @@ namespace PELLARIA
             // at least that long.
             for (int i = 0; i < xyz012_omegaxyz345_a6_index7_type8[0].Length; i++)
             {
-                if (!Bool_IsDummyxyzInCell2_IsWhatInteraction123[0][i])
+                if (!Bool_IsDummyxyzInCell_IsWhatInteraction123[0][i])
                 {
                     List_x0.Add(xyz012_omegaxyz345_a6_index7_type8[0][i]);
                     List_y1.Add(xyz012_omegaxyz345_a6_index7_type8[1][i]);
@@ -199,7 +198,7 @@ namespace PELLARIA
 
 
         //...for repetitive going to interact - extraction
-        public static double[][] PD_Sample_GoingToInteract_xyz012_omegaxyz345_a6_index7_type8(double[][] xyz012_omegaxyz345_a6_index7_type8, double[][] Dummyxyz012, bool[][] Bool_IsDummyxyzInCell2_IsWhatInteraction123, int WhatIsInteraction012)
+        public static double[][] PD_Sample_GoingToInteract_xyz012_omegaxyz345_a6_index7_type8(double[][] xyz012_omegaxyz345_a6_index7_type8, double[][] Dummyxyz012, bool[][] Bool_IsDummyxyzInCell_IsWhatInteraction123, int WhatIsInteraction012)
         {
             // Like the H interact split: the position moves to the trial point and type8 is passed
             // through unchanged.
@@ -217,8 +216,8 @@ namespace PELLARIA
             for (int i = 0; i < xyz012_omegaxyz345_a6_index7_type8[0].Length; i++)
             {
                 // Each photon is in at most one interaction row, so calls for 0, 1 and 2 split the
-                // in-layer photons into separate batches.
-                if (Bool_IsDummyxyzInCell2_IsWhatInteraction123[WhatIsInteraction012 + 1][i])
+                // in-cell photons into separate batches.
+                if (Bool_IsDummyxyzInCell_IsWhatInteraction123[WhatIsInteraction012 + 1][i])
                 {
                     List_x0.Add(Dummyxyz012[0][i]);
                     List_y1.Add(Dummyxyz012[1][i]);

@@ -29,7 +29,7 @@ namespace PELLARIA
             List<double> Do_yList = new List<double>();
             List<double> Do_zList = new List<double>();
             List<double> Do_MCList = new List<double>();
-            List<double> Do_OmegaIndex7 = new List<double>();
+            List<double> Do_iList = new List<double>();
 
             List<double> Do_OmegaxList = new List<double>();
             List<double> Do_OmegayList = new List<double>();
@@ -42,15 +42,15 @@ namespace PELLARIA
             // Counts the decays of this batch only. The loop also stops once the run-wide counter
             // reaches the user limit, so a batch can end short.
             ulong npsLoopIndexer = 0; // very important - as initializers! do not remove
-            int Do_type8 = 0;
+            int Do_index7 = 0;
             double[] Do_SourceVectorXYZ = new double[3];
             #region SAMPLING SOURCE + INITIAL DIRECTION IN A LOOP
 
             while (npsLoopIndexer < MyVariables.BatchSizeDecays_H && MyVariables.NPSDecaysPerRun_H < MyVariables.NPSDecaysUserSet_H)////////////////////////////////////////////
             {
-                // Every photon of one decay gets the same type8 value, which later stages use to
+                // Every photon of one decay gets the same index7 value, which later stages use to
                 // group photons that sum. The post-increment gives each decay a fresh value.
-                int Do_type8_sameDecay = Do_type8++;
+                int Do_index7_sameDecay = Do_index7++;
                 bool NewRadionuclideEvent = false;
                 bool ShouldCalculatePrimaryGammaOrigin = true;
                 double[] SameEniIsotropicPrimaryDirection = null;
@@ -100,7 +100,7 @@ namespace PELLARIA
                                  // it. The first photon of a decay never opens a new group.
                                  if (NewRadionuclideEvent && IsDelayedIsomerPhoton(radionuclide, finalLevelEvent))
                                  {
-                                     Do_type8_sameDecay = Do_type8++;
+                                     Do_index7_sameDecay = Do_index7++;
                                  }
                                  NewRadionuclideEvent = true;
 
@@ -113,7 +113,7 @@ namespace PELLARIA
                                  // first one takes an isotropic direction and the second reuses
                                  // that direction negated.
                                  var sameDirectionRerun = string.Equals(radionuclide.Name, "Na-22", StringComparison.OrdinalIgnoreCase)
-                                     && Math.Abs(finalLevelEvent.EnergyMeV - 0.511) < 1e-9;
+                                     && Math.Abs(finalLevelEvent.EnergyMeV - MyConstantsPhysics.ElectronRestMass_MeV) < 1e-9;
                                  // The back-to-back branch uses the stored direction and leaves it
                                  // in place, so any further 0.511 photon of the same decay also
                                  // gets the negated direction.
@@ -145,8 +145,7 @@ namespace PELLARIA
                                      {
                                          // The origin is sampled once per decay, so all photons of
                                          // one decay share it. With a zero radius the source stays
-                                         // at the origin vector from before the loop, which may
-                                         // still hold the last disk point of an earlier decay.
+                                         // at the origin (0, 0, 0).
                                          if (MyVariables.SourceRadius > 0)
                                          {
                                              Do_SourceVectorXYZ = MyMethodsRandomSampling.Sample_DiskSourceSingle(MyVariables.SourceRadius);
@@ -156,7 +155,7 @@ namespace PELLARIA
 
                                      /// check if the photon continues further to crystal through collimator and resp. tubes
                                      /// actually calculate the final direction of flight, if it flies to Cell1
-                                     double mCoef = MyVariables.Cell2_Relative_TopAl_y_top / Do_vecF[1];/// distance to the Cell1 top facet
+                                     double mCoef = MyVariables.Cell2_Relative_TopAl_y_top / Do_vecF[1];/// distance to the Cell2 top facet
                                      // Straight-line step to the top aluminium plane, where y
                                      // equals Cell2_Relative_TopAl_y_top. Here mCoef is positive
                                      // because both that top value and the y direction are taken
@@ -177,7 +176,7 @@ namespace PELLARIA
                                          Do_MCList.Add(finalLevelEvent.EnergyMeVpermc);
                                          // Stored as a double so it fits the common double[][]
                                          // layout; later stages carry it through as column 7.
-                                         Do_OmegaIndex7.Add(Do_type8_sameDecay);
+                                         Do_iList.Add(Do_index7_sameDecay);
 
                                          Do_OmegaxList.Add(Do_vecF[0]);
                                          Do_OmegayList.Add(Do_vecF[1]);
@@ -214,7 +213,7 @@ namespace PELLARIA
             GenerateToCell2[4] = Do_OmegayList.ToArray();
             GenerateToCell2[5] = Do_OmegazList.ToArray();
             GenerateToCell2[6] = Do_MCList.ToArray();
-            GenerateToCell2[7] = Do_OmegaIndex7.ToArray();
+            GenerateToCell2[7] = Do_iList.ToArray();
 
             return GenerateToCell2;
         }
@@ -282,7 +281,7 @@ namespace PELLARIA
                 if (Vector_Source_omegaxyz[1][j] < 0)// just directions down, to Cell2 = from source = sample
                 {
 
-                    double m = MyVariables.Cell2_Relative_TopAl_y_top / Vector_Source_omegaxyz[1][j];/// distance to the Cell1 top facet
+                    double m = MyVariables.Cell2_Relative_TopAl_y_top / Vector_Source_omegaxyz[1][j];/// distance to the Cell2 top facet
                     double hit_Cell1_Crystal_x = Vector_Source_omegaxyz[0][j] * m + Vector_Source_XYZ_123cm[0][j];
                     double hit_Cell1_Crystal_z = Vector_Source_omegaxyz[2][j] * m + Vector_Source_XYZ_123cm[2][j];
                     if (hit_Cell1_Crystal_x * hit_Cell1_Crystal_x + hit_Cell1_Crystal_z * hit_Cell1_Crystal_z < MyVariables.Cell1_Crystal_RadiusSquared)// crystal >
@@ -304,7 +303,7 @@ namespace PELLARIA
 
             // Number of photons that hit the crystal, which is also the length of every returned
             // column.
-            int zz = photon_hit_x.Count;
+            int numberOfHits = photon_hit_x.Count;
             //4 here I have all that hit the Cell1 from Cell2 - others we no longer need
             GenerateToCell2[0] = photon_hit_x.ToArray();
             GenerateToCell2[1] = photon_hit_y.ToArray();
@@ -313,16 +312,16 @@ namespace PELLARIA
             GenerateToCell2[4] = photon_vec_Uy.ToArray();
             GenerateToCell2[5] = photon_vec_Uz.ToArray();
             // just all remaining, to broadcast on it
-            GenerateToCell2[6] = new double[zz];
-            GenerateToCell2[7] = new double[zz];
-            GenerateToCell2[8] = new double[zz];
-            for (int r = 0; r < zz; r++)
+            GenerateToCell2[6] = new double[numberOfHits];
+            GenerateToCell2[7] = new double[numberOfHits];
+            GenerateToCell2[8] = new double[numberOfHits];
+            for (int r = 0; r < numberOfHits; r++)
             {
-                double Rrr9 = MyMethodsRandomSampling.RandomNextDouble();
+                double randomNumberForEnergy = MyMethodsRandomSampling.RandomNextDouble();
                 int p = 0;
                 // Searches the cumulative row for the first entry above the random number. The
                 // row's last value must exceed every random draw, or p runs past the end.
-                while (MyVariables.ao_multiline[1][p] <= Rrr9)
+                while (MyVariables.ao_multiline[1][p] <= randomNumberForEnergy)
                 { p++; }
                 GenerateToCell2[6][r] = MyVariables.ao_multiline[0][p];
                 // Column 7 is the photon's own index and column 8 is left at 0, so here no two
@@ -333,7 +332,7 @@ namespace PELLARIA
             }
 
             // Publishes the count of kept photons for the caller's bookkeeping.
-            MyVariables.PD_PairProductionIncrement = zz;
+            MyVariables.PD_PairProductionIncrement = numberOfHits;
             return GenerateToCell2;
 
         }
