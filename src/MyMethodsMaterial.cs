@@ -686,7 +686,7 @@ namespace PELLARIA
             // Every entry of each energy grid is multiplied by this fixed factor. Running the
             // conversion twice on the same grid would scale it twice, so it must only follow a
             // fresh GeneratePhotonTransportData call.
-            double MeVpermc = 0.0019569471624266144;
+            double MeVpermc = 0.001 / MyConstantsPhysics.ElectronRestMass_MeV;
 
             for (int i = 0; i < a_504_Casing_Universal.Length; i++)
             {
@@ -707,7 +707,7 @@ namespace PELLARIA
         {
             // Uses the same factor as the casing conversion. It must run exactly once after the
             // crystal grids are rebuilt.
-            double MeVpermc = 0.0019569471624266144;
+            double MeVpermc = 0.001 / MyConstantsPhysics.ElectronRestMass_MeV;
 
             for (int i = 0; i < a_504_Crystal_Universal.Length; i++)
             {
