@@ -70,7 +70,7 @@ namespace PELLARIA
             double[] samples = new double[E_MeV.Length];
             // Energies below this value use Kahn's rejection method and energies at or above it
             // use Koblinger's direct method.
-            double switchEnergy = 2.935420743639922;// 2.935420743639922 MeV is the energy corresponding to transition energy
+            double switchEnergy = 2.935420743639922;// 1.5 MeV in units of mc², where the sampling changes method
             for (int i = 0; i < E_MeV.Length; i++)
             {
                 if (E_MeV[i] < switchEnergy)
