@@ -503,7 +503,7 @@ namespace PELLARIA
                 }
 
                 // Find the Left-edge (of ROI left bound) that is minimum counts; to be used for snapping; both ends, e.g. search between main and left bound
-                int indexCenter                = Convert.ToInt32(MyVariables.HistogramFixed_NumberOfBucketsPerMeV * (MyVariables.Eo_AutoROI_Center));
+                int indexCenter                 = Convert.ToInt32(MyVariables.HistogramFixed_NumberOfBucketsPerMeV * (MyVariables.Eo_AutoROI_Center));
 
                 double MinimumValue             = Double.MaxValue;
                 // Strict < keeps the lowest channel among equal minima on both sides. Running past
@@ -530,7 +530,7 @@ namespace PELLARIA
 
                 // Widen the ROI by half of BkgChn on each side
 
-                int halfBkgChn              = Convert.ToInt32(Math.Round(BkgChn * 0.5, 0));
+                int halfBkgChn                  = Convert.ToInt32(Math.Round(BkgChn * 0.5, 0));
                 Left_ROI                        = Left_ROI - halfBkgChn;
                 Right_ROI                       = Right_ROI + halfBkgChn;
 
@@ -566,7 +566,7 @@ namespace PELLARIA
                     if (checkBoxROI.Checked == true)
                     {
                         int pointCount                              = chartGraphHistogram.Series[0].Points.Count;
-                        int roiChannelCount                             = Right_ROI - Left_ROI + 1;
+                        int roiChannelCount                         = Right_ROI - Left_ROI + 1;
                         // Colours are applied only when the ROI spans no more channels than the
                         // series has points. The inner try lets one out-of-range index be logged
                         // without stopping the rest.
@@ -1156,7 +1156,7 @@ namespace PELLARIA
                 MyTallyHistogram.HistogramLinearMain_Values();
 
                 // Report progress
-                double percentPerDecay     = 100.0 / Convert.ToDouble(MyVariables.NPSDecaysUserSet_H);
+                double percentPerDecay          = 100.0 / Convert.ToDouble(MyVariables.NPSDecaysUserSet_H);
                 // Percentage of the user-set decays done in this run; for example, 25000 of 100000
                 // gives 25. This is only reached when NPSDecaysUserSet_H is above 0.
                 int percentageCounter           = (int)(MyVariables.NPSDecaysPerRun_H * percentPerDecay);
